@@ -1,0 +1,602 @@
+using UnityEngine;
+
+/// <summary>
+/// Level-up screen. While open it freezes game time and pauses the music; while closed it shows a
+/// flashing button whenever points can be spent. State is mostly static so other scripts can call
+/// Open, Close and Available without a reference.
+/// </summary>
+public class Upgrade : MonoBehaviour
+{
+	public static Upgrade Instance;
+
+	public static bool isOpened;
+
+	public GUISkin UpgradeGuiSkin2;
+
+	public AudioClip clickSound;
+
+	public AudioSource Music;
+
+	public Texture Blinking;
+
+	public Texture NotBlinking;
+
+	private static bool available;
+
+	private float availableBlinkTime = 1f;
+
+	private float availableBlinkTimer;
+
+	private string descriptionText = string.Empty;
+
+	private string descriptionTitle = string.Empty;
+
+	private Rect AskRect;
+
+	private Rect guiRectUpgrade;
+
+	private Rect guiRectBlinking;
+
+	private Rect rectUpgradeTitle;
+
+	private Rect rectExit;
+
+	private Rect rectStatTitle;
+
+	private Rect rectStatBack;
+
+	private Rect rectStat11;
+
+	private Rect rectStat12;
+
+	private Rect rectStat13;
+
+	private Rect rectStat14;
+
+	private Rect rectStat22;
+
+	private Rect rectStat31;
+
+	private Rect rectStat32;
+
+	private Rect rectStat33;
+
+	private Rect rectStat34;
+
+	private Rect rectStat42;
+
+	private Rect rectSkillTitle;
+
+	private Rect rectSkillBack;
+
+	private Rect rectSkill11;
+
+	private Rect rectSkill21;
+
+	private Rect rectSkill31;
+
+	private Rect rectSkill41;
+
+	private Rect rectSkill51;
+
+	private Rect rectSkill12;
+
+	private Rect rectSkill22;
+
+	private Rect rectSkill32;
+
+	private Rect rectSkill42;
+
+	private Rect rectSkill52;
+
+	private Rect rectSkill13;
+
+	private Rect rectSkill23;
+
+	private Rect rectSkill33;
+
+	private Rect rectSkill43;
+
+	private Rect rectSkill53;
+
+	private Rect rectSkill14;
+
+	private Rect rectSkill24;
+
+	private Rect rectSkill34;
+
+	private Rect rectSkill44;
+
+	private Rect rectSkill54;
+
+	private Rect rectSkill15;
+
+	private Rect rectSkill25;
+
+	private Rect rectSkill35;
+
+	private Rect rectSkill45;
+
+	private Rect rectSkill55;
+
+	private Rect rectSkill16;
+
+	private Rect rectSkill26;
+
+	private Rect rectSkill36;
+
+	private Rect rectSkill46;
+
+	private Rect rectSkill56;
+
+	public Texture icon1;
+
+	public Texture icon2;
+
+	public Texture icon3;
+
+	public Texture icon4;
+
+	public Texture icon5;
+
+	public Texture icon1u;
+
+	public Texture icon2u;
+
+	public Texture icon3u;
+
+	public Texture icon4u;
+
+	public Texture icon5u;
+
+	public Texture BGtex;
+
+	public Texture BGtex2;
+
+	public Texture BGtex3;
+
+	private Rect BGRect;
+
+	private Rect DescRect1;
+
+	private Rect DescRect2;
+
+	private static bool description;
+
+	public Upgrade()
+	{
+	}
+
+	private void Awake()
+	{
+		Upgrade.Instance = this;
+		// Scale factors against an 800x480 reference layout. At 800x480 both are 1, so one layout
+		// unit below is 10 px, and the title box starts at x=10 and is 780 px wide.
+		float single = (float)Display.main.systemHeight / 480f;
+		float single1 = (float)Display.main.systemWidth / 800f;
+		this.BGRect = new Rect(0f, 0f, (float)Display.main.systemWidth, (float)Display.main.systemHeight);
+		this.DescRect1 = new Rect(0f, 0.15625f * this.BGRect.height, this.BGRect.width, 0.1f * this.BGRect.height);
+		this.DescRect2 = new Rect(0f, 0.29166666f * this.BGRect.height, this.BGRect.width, 0.5416667f * this.BGRect.height);
+		this.UpgradeGuiSkin2.box.fontSize = (int)(25f * single);
+		this.UpgradeGuiSkin2.label.fontSize = (int)(15f * single);
+		this.UpgradeGuiSkin2.button.fontSize = this.UpgradeGuiSkin2.box.fontSize;
+		// Most panel rects are built on a grid of these units. single2 is taken from the height
+		// factor and single3 from the width factor.
+		float single2 = 10f * single;
+		float single3 = 10f * single1;
+		// The corner button and its glow are scaled by the height factor alone.
+		this.guiRectUpgrade = new Rect(638f * single, 406f * single, 142f * single, 54f * single);
+		this.guiRectBlinking = new Rect(480f * single, 330f * single, 400f * single, 180f * single);
+		this.rectUpgradeTitle = new Rect(1f * single2, 1f * single3, 78f * single2, 5f * single3);
+		this.rectExit = new Rect(73f * single2, 2f * single3, 5f * single2, 5f * single3);
+		this.rectStatTitle = new Rect(1f * single2, 6f * single3, 30f * single2, 5f * single3);
+		this.rectStatBack = new Rect(1f * single2, 11f * single3, 30f * single2, 36f * single3);
+		this.rectStat11 = new Rect(2f * single2, 12f * single3, 5f * single2, 5f * single3);
+		this.rectStat31 = new Rect(2f * single2, 26f * single3, 5f * single2, 5f * single3);
+		this.rectStat12 = new Rect(7f * single2, 12f * single3, 12f * single2, 5f * single3);
+		this.rectStat22 = new Rect(2f * single2, 19f * single3, 27f * single2, 5f * single3);
+		this.rectStat32 = new Rect(7f * single2, 26f * single3, 17f * single2, 5f * single3);
+		this.rectStat42 = new Rect(2f * single2, 33f * single3, 27f * single2, 5f * single3);
+		this.rectStat13 = new Rect(19f * single2, 12f * single3, 5f * single2, 5f * single3);
+		this.rectStat33 = new Rect(19f * single2, 26f * single3, 5f * single2, 5f * single3);
+		this.rectStat14 = new Rect(24f * single2, 12f * single3, 5f * single2, 5f * single3);
+		this.rectStat34 = new Rect(24f * single2, 26f * single3, 5f * single2, 5f * single3);
+		this.rectSkillTitle = new Rect(31f * single2, 6f * single3, 48f * single2, 5f * single3);
+		this.rectSkillBack = new Rect(31f * single2, 11f * single3, 48f * single2, 36f * single3);
+		this.rectSkill11 = new Rect(37f * single2, 12.7f * single3, 5f * single2, 5f * single3);
+		this.rectSkill21 = new Rect(37f * single2, 19.5f * single3, 5f * single2, 5f * single3);
+		this.rectSkill31 = new Rect(37f * single2, 26.3f * single3, 5f * single2, 5f * single3);
+		this.rectSkill41 = new Rect(37f * single2, 33.100002f * single3, 5f * single2, 5f * single3);
+		this.rectSkill51 = new Rect(37f * single2, 39.9f * single3, 5f * single2, 5f * single3);
+		this.rectSkill12 = new Rect(42f * single2, 12.7f * single3, 19.6f * single2, 5f * single3);
+		this.rectSkill22 = new Rect(42f * single2, 19.5f * single3, 19.6f * single2, 5f * single3);
+		this.rectSkill32 = new Rect(42f * single2, 26.3f * single3, 19.6f * single2, 5f * single3);
+		this.rectSkill42 = new Rect(42f * single2, 33.100002f * single3, 19.6f * single2, 5f * single3);
+		this.rectSkill52 = new Rect(42f * single2, 39.9f * single3, 19.6f * single2, 5f * single3);
+		this.rectSkill13 = new Rect(61.6f * single2, 12f * single3, 6.4f * single2, 6.4f * single3);
+		this.rectSkill23 = new Rect(61.6f * single2, 18.8f * single3, 6.4f * single2, 6.4f * single3);
+		this.rectSkill33 = new Rect(61.6f * single2, 25.6f * single3, 6.4f * single2, 6.4f * single3);
+		this.rectSkill43 = new Rect(61.6f * single2, 32.4f * single3, 6.4f * single2, 6.4f * single3);
+		this.rectSkill53 = new Rect(61.6f * single2, 39.2f * single3, 6.4f * single2, 6.4f * single3);
+		this.rectSkill14 = new Rect(68f * single2, 12.7f * single3, 5f * single2, 5f * single3);
+		this.rectSkill24 = new Rect(68f * single2, 19.5f * single3, 5f * single2, 5f * single3);
+		this.rectSkill34 = new Rect(68f * single2, 26.3f * single3, 5f * single2, 5f * single3);
+		this.rectSkill44 = new Rect(68f * single2, 33.100002f * single3, 5f * single2, 5f * single3);
+		this.rectSkill54 = new Rect(68f * single2, 39.9f * single3, 5f * single2, 5f * single3);
+		this.rectSkill15 = new Rect(73f * single2, 12.7f * single3, 5f * single2, 5f * single3);
+		this.rectSkill25 = new Rect(73f * single2, 19.5f * single3, 5f * single2, 5f * single3);
+		this.rectSkill35 = new Rect(73f * single2, 26.3f * single3, 5f * single2, 5f * single3);
+		this.rectSkill45 = new Rect(73f * single2, 33.100002f * single3, 5f * single2, 5f * single3);
+		this.rectSkill55 = new Rect(73f * single2, 39.9f * single3, 5f * single2, 5f * single3);
+		// These label rects span the cost box and the "+" button of the same row. Each row draws
+		// either the label or the box and button, never both.
+		this.rectSkill16 = new Rect(68f * single2, 12.7f * single3, 10f * single2, 5f * single3);
+		this.rectSkill26 = new Rect(68f * single2, 19.5f * single3, 10f * single2, 5f * single3);
+		this.rectSkill36 = new Rect(68f * single2, 26.3f * single3, 10f * single2, 5f * single3);
+		this.rectSkill46 = new Rect(68f * single2, 33.100002f * single3, 10f * single2, 5f * single3);
+		this.rectSkill56 = new Rect(68f * single2, 39.9f * single3, 10f * single2, 5f * single3);
+	}
+
+	/// <summary>
+	/// Sets the flag behind the flashing button. It is true if stat points remain, or if any skill
+	/// is unlocked, below its cap and affordable. A skill costs its current level + 1 points, so
+	/// "skillPoints &gt; level" means enough points.
+	/// </summary>
+	public static void Available()
+	{
+		if ((Worm.lvl < 10 || Skills.FireBallLvl >= 10 || Worm.Instance.skillPoints <= Skills.FireBallLvl) && ((Worm.lvl < 5 || Skills.UndergroundLvl > 10 || Worm.Instance.skillPoints <= Skills.UndergroundLvl) && ((Worm.lvl < 0 || Skills.JumpLvl >= 10 || Worm.Instance.skillPoints <= Skills.JumpLvl) && ((Worm.lvl < 15 || Skills.HealLvl >= 10 || Worm.Instance.skillPoints <= Skills.HealLvl) && ((Worm.lvl < 20 || Skills.GodmodeLvl >= 10 || Worm.Instance.skillPoints <= Skills.GodmodeLvl) && Worm.Instance.statPoints <= 0)))))
+		{
+			Upgrade.available = false;
+		}
+		else
+		{
+			Upgrade.available = true;
+		}
+	}
+
+	public static void Close()
+	{
+		// While a description is showing, Close only dismisses it and keeps the screen open.
+		if (Upgrade.description)
+		{
+			Upgrade.description = false;
+		}
+		else
+		{
+			// Recompute before closing so the button reflects the points just spent.
+			Upgrade.Available();
+			Upgrade.isOpened = false;
+			Upgrade.Instance.audio.PlayOneShot(Upgrade.Instance.clickSound);
+			if (PlayerPrefs.GetInt("options.music", 1) == 1)
+			{
+				Upgrade.Instance.Music.Play();
+			}
+			// Restores the time scale that Open saved. Open must have run first, or this restores
+			// whatever Pause.timescale already held.
+			Time.timeScale = Pause.timescale;
+			// Apply the new levels to the live stats only after the game resumes.
+			Worm.Instance.recalculateStatsUpgrade();
+			Skills.Instance.Recalculate();
+			Upgrade.nameText = "UPGRADE";
+		}
+	}
+
+	private void GuiButtons()
+	{
+		if (GUI.Button(this.rectStat11, "?"))
+		{
+			Upgrade.description = true;
+			this.descriptionTitle = "Defence";
+			// Reduction is log10(level) * 0.45. shellLvl 10 gives 45%, and shellLvl 1 gives 0%.
+			this.descriptionText = string.Concat("You have ", (int)((Mathf.Log10((float)Worm.Instance.shellLvl) * 0.45) * 100), " % less demage from distance attacks\n\nnext level: ", (int)((Mathf.Log10((float)(Worm.Instance.shellLvl + 1)) * 0.45) * 100), " % less");
+		}
+		if (GUI.Button(this.rectStat31, "?"))
+		{
+			Upgrade.description = true;
+			this.descriptionTitle = "Life";
+			this.descriptionText = string.Concat(new object[] { "Increase your maximum hp by 20\n\ncurrent hp: ", Worm.Instance.maxHP, "\n\n and get ", ((int)(100f * Worm.Instance.stomach)).ToString(), "% hp for meat you eat" });
+		}
+		if (GUI.Button(this.rectSkill11, "?"))
+		{
+			Upgrade.description = true;
+			this.descriptionTitle = "Fireball";
+			this.descriptionText = "Shoots fireball that destroys every enemy, \n with next lvl you increase number of fireballs.";
+		}
+		if (GUI.Button(this.rectSkill21, "?"))
+		{
+			Upgrade.description = true;
+			this.descriptionTitle = "Adrenaline";
+			// Loading time is 25 - 2.2 * level. For example, level 5 gives 14 sec.
+			this.descriptionText = string.Concat("Slows down time and allows you to turn faster \n with every lvl loading time is faster\n\n loading time: ", (25f - (float)Skills.UndergroundLvl * 2.2f).ToString(), " sec");
+		}
+		if (GUI.Button(this.rectSkill31, "?"))
+		{
+			Upgrade.description = true;
+			this.descriptionTitle = "Strike";
+			// Range is 30 + 5 * level and loading is 24 - 1.5 * level. Level 2 gives range 40 and
+			// 21 sec.
+			this.descriptionText = string.Concat(new string[] { "Strike big enemies without any hp loss \n with every lvl you increase range\n by +5 meters \n\n range: ", (30 + 5 * Skills.JumpLvl).ToString(), "\n loading time:", (24f - (float)Skills.JumpLvl * 1.5f).ToString(), string.Empty });
+		}
+		if (GUI.Button(this.rectSkill41, "?"))
+		{
+			Upgrade.description = true;
+			this.descriptionTitle = "Underground";
+			// Heal is 50 + 50 * level, so level 3 restores 200 hp.
+			this.descriptionText = string.Concat("Hide underground for 5sec \n and regenerate ", (50 + Skills.HealLvl * 50).ToString(), " hp \n with next lvl +50hp more");
+		}
+		if (GUI.Button(this.rectSkill51, "?"))
+		{
+			Upgrade.description = true;
+			this.descriptionTitle = "Immortality";
+			// Duration is 4 + 3 * level and loading is 90 - 5 * level. Level 10 gives 34 sec and
+			// 40 sec.
+			this.descriptionText = string.Concat("+3sec duration for every lvl\nand -5sec to loading time \n\nImmortality time: ", (4 + Skills.GodmodeLvl * 3).ToString(), "sec \n loading time: ", (90 - Skills.GodmodeLvl * 5).ToString(), " sec");
+		}
+		// Each skill row follows the same order of checks: unlock level, then cap, then
+		// affordability. Only the first check that matches is drawn.
+		if (Worm.lvl < 10)
+		{
+			GUI.Label(this.rectSkill16, "lvl 10 needed");
+		}
+		else if (Skills.FireBallLvl >= 10)
+		{
+			GUI.Label(this.rectSkill16, "maximum\nlevel");
+		}
+		else if (Worm.Instance.skillPoints > Skills.FireBallLvl)
+		{
+			GUI.Box(this.rectSkill14, (Skills.FireBallLvl + 1).ToString());
+			if (GUI.Button(this.rectSkill15, "+"))
+			{
+				// Cost grows with the level being bought. Going from level 3 to 4 takes 4 points.
+				Worm.Instance.skillPoints -= Skills.FireBallLvl + 1;
+				base.audio.PlayOneShot(this.clickSound);
+				Skills.FireBallLvl++;
+				// Save before Recalculate, so the persisted level matches what the skills use.
+				Worm.Instance.saveStats();
+				Skills.Instance.Recalculate();
+			}
+		}
+		else
+		{
+			GUI.Label(this.rectSkill16, string.Concat("required ", Skills.FireBallLvl + 1, "\nskill point"));
+		}
+		if (Worm.lvl < 5)
+		{
+			GUI.Label(this.rectSkill26, "lvl 5 needed");
+		}
+		else if (Skills.UndergroundLvl > 10)
+		{
+			GUI.Label(this.rectSkill26, "maximum\nlevel");
+		}
+		else if (Worm.Instance.skillPoints > Skills.UndergroundLvl)
+		{
+			GUI.Box(this.rectSkill24, (Skills.UndergroundLvl + 1).ToString());
+			if (GUI.Button(this.rectSkill25, "+"))
+			{
+				Worm.Instance.skillPoints -= Skills.UndergroundLvl + 1;
+				base.audio.PlayOneShot(this.clickSound);
+				Skills.UndergroundLvl++;
+				Worm.Instance.saveStats();
+				Skills.Instance.Recalculate();
+			}
+		}
+		else
+		{
+			GUI.Label(this.rectSkill26, string.Concat("required ", Skills.UndergroundLvl + 1, "\nskill point"));
+		}
+		if (Worm.lvl < 0)
+		{
+			GUI.Label(this.rectSkill36, "lvl 0 needed");
+		}
+		else if (Skills.JumpLvl >= 10)
+		{
+			GUI.Label(this.rectSkill36, "maximum\nlevel");
+		}
+		else if (Worm.Instance.skillPoints > Skills.JumpLvl)
+		{
+			GUI.Box(this.rectSkill34, (Skills.JumpLvl + 1).ToString());
+			if (GUI.Button(this.rectSkill35, "+"))
+			{
+				Worm.Instance.skillPoints -= Skills.JumpLvl + 1;
+				base.audio.PlayOneShot(this.clickSound);
+				Skills.JumpLvl++;
+				Worm.Instance.saveStats();
+				Skills.Instance.Recalculate();
+			}
+		}
+		else
+		{
+			GUI.Label(this.rectSkill36, string.Concat("required ", Skills.JumpLvl + 1, "\nskill point"));
+		}
+		if (Worm.lvl < 15)
+		{
+			GUI.Label(this.rectSkill46, "lvl 15 needed");
+		}
+		else if (Skills.HealLvl >= 10)
+		{
+			GUI.Label(this.rectSkill46, "maximum\nlevel");
+		}
+		else if (Worm.Instance.skillPoints > Skills.HealLvl)
+		{
+			GUI.Box(this.rectSkill44, (Skills.HealLvl + 1).ToString());
+			if (GUI.Button(this.rectSkill45, "+"))
+			{
+				Worm.Instance.skillPoints -= Skills.HealLvl + 1;
+				base.audio.PlayOneShot(this.clickSound);
+				Skills.HealLvl++;
+				Worm.Instance.saveStats();
+				Skills.Instance.Recalculate();
+			}
+		}
+		else
+		{
+			GUI.Label(this.rectSkill46, string.Concat("required ", Skills.HealLvl + 1, "\nskill point"));
+		}
+		if (Worm.lvl < 20)
+		{
+			GUI.Label(this.rectSkill56, "lvl 20 needed");
+		}
+		else if (Skills.GodmodeLvl >= 10)
+		{
+			GUI.Label(this.rectSkill56, "maximum\nlevel");
+		}
+		else if (Worm.Instance.skillPoints > Skills.GodmodeLvl)
+		{
+			GUI.Box(this.rectSkill54, (Skills.GodmodeLvl + 1).ToString());
+			if (GUI.Button(this.rectSkill55, "+"))
+			{
+				Worm.Instance.skillPoints -= Skills.GodmodeLvl + 1;
+				base.audio.PlayOneShot(this.clickSound);
+				Skills.GodmodeLvl++;
+				Worm.Instance.saveStats();
+				Skills.Instance.Recalculate();
+			}
+		}
+		else
+		{
+			GUI.Label(this.rectSkill56, string.Concat("required ", Skills.GodmodeLvl + 1, "\nskill point"));
+		}
+		// Each stat point buys exactly one level of either stat. The "+" buttons vanish at 0, so
+		// the count never goes negative here.
+		if (Worm.Instance.statPoints > 0)
+		{
+			if (GUI.Button(this.rectStat14, "+"))
+			{
+				Worm.Instance.statPoints--;
+				base.audio.PlayOneShot(this.clickSound);
+				Worm.Instance.shellLvl++;
+				Worm.Instance.saveStats();
+				Worm.Instance.recalculateStatsUpgrade();
+			}
+			if (GUI.Button(this.rectStat34, "+"))
+			{
+				Worm.Instance.statPoints--;
+				base.audio.PlayOneShot(this.clickSound);
+				Worm.Instance.massLvl++;
+				Worm.Instance.saveStats();
+				Worm.Instance.recalculateStatsUpgrade();
+			}
+		}
+	}
+
+	public static void Open()
+	{
+		Upgrade.Instance.audio.PlayOneShot(Upgrade.Instance.clickSound);
+		Upgrade.isOpened = true;
+		Upgrade.Instance.Music.Pause();
+		// Save the current time scale before zeroing it, so Close can restore slow-motion or any
+		// other non-1 value.
+		Pause.timescale = Time.timeScale;
+		Time.timeScale = 0f;
+		// The same corner label reads "ACCEPT" while open and "UPGRADE" after Close.
+		Upgrade.nameText = "ACCEPT";
+	}
+
+	private void OnGUI()
+	{
+		if (!Upgrade.isOpened)
+		{
+			// Nothing is drawn while the game is paused, so the button cannot open this screen
+			// over the pause menu.
+			if (Pause.flag)
+			{
+				return;
+			}
+			GUI.skin = this.UpgradeGuiSkin2;
+			if (Upgrade.available)
+			{
+				GUI.DrawTexture(this.guiRectUpgrade, this.NotBlinking);
+				GUI.Box(this.guiRectUpgrade, Upgrade.nameText);
+				// Alpha follows the countdown in Update, fading from 1 to 0 every second.
+				// GUI.color stays set for the rest of this OnGUI pass, so the button drawn next
+				// fades as well.
+				GUI.color = new Color(1f, 1f, 1f, this.availableBlinkTimer / this.availableBlinkTime);
+				GUI.DrawTexture(this.guiRectBlinking, this.Blinking);
+				// The isOpened check stops a second Open in the same frame. A second call would
+				// overwrite the saved time scale with 0.
+				if (GUI.Button(this.guiRectUpgrade, Upgrade.nameText) && !Upgrade.isOpened)
+				{
+					Upgrade.Open();
+				}
+			}
+		}
+		else
+		{
+			GUI.skin = this.UpgradeGuiSkin2;
+			GUI.DrawTexture(this.BGRect, this.BGtex);
+			GUI.Box(this.rectUpgradeTitle, string.Concat("WORM UPGRADE   Lvl ", Worm.lvl.ToString()));
+			GUI.Box(this.rectStatTitle, string.Concat("stat points : ", Worm.Instance.statPoints));
+			GUI.Box(this.rectStat12, "defence");
+			// shell is a damage multiplier, so 0.7 displays as 30% defence.
+			GUI.Box(this.rectStat22, ((int)(100f - Worm.Instance.shell * 100f)).ToString() + "% defence");
+			GUI.Box(this.rectStat32, "life");
+			GUI.Box(this.rectStat42, string.Concat(Worm.Instance.maxHP.ToString(), " hp; eat ", ((int)(100f * Worm.Instance.stomach)).ToString(), "%"));
+			GUI.Box(this.rectStat13, Worm.Instance.shellLvl.ToString());
+			GUI.Box(this.rectStat33, Worm.Instance.massLvl.ToString());
+			GUI.Box(this.rectSkillTitle, string.Concat("skill points : ", Worm.Instance.skillPoints));
+			GUI.DrawTexture(this.rectSkill13, this.icon1);
+			GUI.Box(this.rectSkill12, "fireball");
+			GUI.DrawTexture(this.rectSkill23, this.icon2);
+			GUI.Box(this.rectSkill22, "adrenaline");
+			GUI.DrawTexture(this.rectSkill33, this.icon3);
+			GUI.Box(this.rectSkill32, "strike");
+			GUI.DrawTexture(this.rectSkill43, this.icon4);
+			GUI.Box(this.rectSkill42, "underground");
+			GUI.DrawTexture(this.rectSkill53, this.icon5);
+			GUI.Box(this.rectSkill52, "immortality");
+			// The exit button and the purchase buttons exist only when no description is shown.
+			// This stops a purchase click from landing through the description overlay.
+			if (!Upgrade.description)
+			{
+				if (GUI.Button(this.rectExit, "X"))
+				{
+					Upgrade.Close();
+				}
+				this.GuiButtons();
+				// Returning early leaves the description overlay undrawn.
+				return;
+			}
+			GUI.DrawTexture(this.BGRect, this.BGtex3);
+			GUI.Box(this.DescRect1, this.descriptionTitle);
+			GUI.Box(this.DescRect2, this.descriptionText);
+			if (GUI.Button(this.rectExit, "X"))
+			{
+				Upgrade.description = false;
+			}
+			// Makes the full-screen button below invisible. It still catches a click anywhere,
+			// which closes the description.
+			GUI.color = Color.clear;
+			if (GUI.Button(this.BGRect, string.Empty))
+			{
+				Upgrade.description = false;
+				return;
+			}
+		}
+	}
+
+	/// <summary>
+	/// Text on the corner button. It is static so the static Open and Close can change it.
+	/// </summary>
+	private static string nameText;
+
+	static Upgrade()
+	{
+		Upgrade.nameText = "UPGRADE";
+	}
+
+	/// <summary>
+	/// The blink timer only runs while points are available. It wraps from below 0 back to
+	/// availableBlinkTime, so the glow pulses once per second.
+	/// </summary>
+	private void Update()
+	{
+		if (Upgrade.available)
+		{
+			this.availableBlinkTimer -= Time.deltaTime;
+			if (this.availableBlinkTimer < 0f)
+			{
+				this.availableBlinkTimer = this.availableBlinkTime;
+			}
+		}
+	}
+}

@@ -26,7 +26,7 @@ public class FireballEmiter : MonoBehaviour
         // Each Remove drops at most one null entry, so at most 20 are cleared per Awake.
         for(int i = 0; i < 20; i++)
         {
-            FireBalls.Remove(null);
+            FireBalls.Remove(FireBalls.Find(fb => fb == null));
         }
         fireBallIterator = 0;
         phase = 0;

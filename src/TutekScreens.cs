@@ -37,6 +37,7 @@ public class TutekScreens : MonoBehaviour
             }
             else
             {
+                PlayerPrefs.SetInt("tutorial.used", 1);
                 Destroy(gameObject);
             }
         }

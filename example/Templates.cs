@@ -24,6 +24,7 @@ public static partial class Scenes
             e.rendereryLod2 = new Renderer[] { Rend(o, "Far") };
             e.hp = 20; e.exp = 20; e.DeathSound = Clip("scream");
             Receiver(o, 20);
+            Add<FovDestroyer>(o);
             Add<ScreamReceiver>(o);
         }),
         ("enemyAbdulT", o =>
@@ -33,6 +34,7 @@ public static partial class Scenes
             e.rendererLod2 = Rend(o, "Far");
             e.dmg = 60; e.exp = 30; e.DeathSound = Clip("boom");
             Receiver(o, 30);
+            Add<FovDestroyer>(o);
         }),
         ("enemyAk47", o =>
         {
@@ -40,6 +42,7 @@ public static partial class Scenes
             e.muzzleFlashRenderer = Flash(o);
             e.hp = 15; e.exp = 30; e.shotDamage = 8; e.DeathSound = Clip("scream"); e.fireSound = Clip("ak47");
             Receiver(o, 30);
+            Add<FovDestroyer>(o);
             Add<ScreamReceiver>(o);
         }),
         ("enemyBazooka", o =>
@@ -48,6 +51,7 @@ public static partial class Scenes
             e.muzzleFlashRenderer = Flash(o);
             e.hp = 15; e.exp = 40; e.shotDamage = 25; e.DeathSound = Clip("scream"); e.fireSound = Clip("bazooka");
             Receiver(o, 40);
+            Add<FovDestroyer>(o);
             Add<ScreamReceiver>(o);
         }),
         ("enemyBow", o =>
@@ -56,6 +60,7 @@ public static partial class Scenes
             e.muzzleFlashRenderer = Flash(o);
             e.hp = 15; e.exp = 30; e.shotDamage = 10; e.DeathSound = Clip("bones"); e.fireSound = Clip("bow");
             Receiver(o, 30);
+            Add<FovDestroyer>(o);
             Add<ScreamReceiver>(o);
         }),
         ("EnemyBiker", o =>
@@ -66,6 +71,7 @@ public static partial class Scenes
             e.muzzleFlashRenderer = Flash(e.Turret);
             e.Hp = 20; e.exp = 40; e.DeathSound = Clip("crash"); e.fireSound = Clip("uzi");
             Receiver(o, 40);
+            Add<FovDestroyer>(o);
         }),
         ("EnemyH2", o =>
         {
@@ -82,6 +88,7 @@ public static partial class Scenes
             e.muzzleFlashRenderer = Flash(e.Turret);
             e.frontDamage = 40; e.exp = 80; e.DeathSound = Clip("crash"); e.fireSound = Clip("minigun");
             Receiver(o, 80);
+            Add<FovDestroyer>(o);
         }),
         ("enemyH2Medic", o =>
         {
@@ -119,6 +126,7 @@ public static partial class Scenes
             turret.muzzleFlashRenderer = Flash(turret.gameObject);
             turret.fireSound = Clip("cannon");
             Receiver(o, 400);
+            Add<FovDestroyer>(o);
         }),
         ("EnemyCaravan", o =>
         {
@@ -133,9 +141,11 @@ public static partial class Scenes
             b.kaboom = Emitters(bomb, "Kaboom", 1)[0];
             b.pumpkin = Rend(bomb, "Pumpkin");
             b.detonationSound = Clip("boom");
+            Add<FovDestroyer>(bomb);
             e.BombTemplate = bomb;
             e.exp = 500; e.DeathSound = Clip("crash");
             Receiver(o, 500);
+            Add<FovDestroyer>(o);
         }),
         ("EnemyStone", o =>
         {
@@ -150,7 +160,7 @@ public static partial class Scenes
             Collide(o, 1);
             e.particleWood = true;
         }),
-        ("EnemyTomahawkMan", o => Add<EnemyTomahawkMan>(o).speed = -3),
+        ("EnemyTomahawkMan", o => { Add<EnemyTomahawkMan>(o).speed = -3; Add<FovDestroyer>(o); }),
         ("enemyRhinoceros", o => Rhino(o)),
         ("enemyRhinocerosT", o => Plane(o)),
         ("RhinoMother", o => Add<RhinoMother>(o).rhino = Off(Rhino(Obj("Rhino", o)))),
@@ -168,8 +178,14 @@ public static partial class Scenes
             e.BombTemplate = bomb;
         }),
         ("EnemyMine", o => Add<EnemyMine>(o).DeathSound = Clip("boom")),
-        ("EnemyMineField", o => { EnemyMineField e = Add<EnemyMineField>(o); e.dmg = 60; e.DeathSound = Clip("boom"); }),
-        ("LavaHole", o => { LavaHole e = Add<LavaHole>(o); e.dmg = 100; e.DeathSound = Clip("lava"); }),
+        ("EnemyMineField", o => { EnemyMineField e = Add<EnemyMineField>(o); e.dmg = 60; e.DeathSound = Clip("boom"); Add<FovDestroyer>(o); }),
+        ("LavaHole", o =>
+        {
+            LavaHole e = Add<LavaHole>(o);
+            e.dmg = 100; e.DeathSound = Clip("lava");
+            // Culled lower than -7, so a hole as wide as 30 is gone only after the worm's row.
+            Add<FovDestroyer>(o).b = -10;
+        }),
         ("EnemyGhoul", o => Ghoul(o)),
         ("EnemyGhoulMoving", o =>
         {
@@ -179,6 +195,7 @@ public static partial class Scenes
             e.Fireball = GhoulFireball(o).gameObject;
             e.hp = 30; e.exp = 40; e.DeathSound = Clip("ghoul"); e.fireSound = Clip("fire");
             Receiver(o, 40);
+            Add<FovDestroyer>(o);
             Add<ScreamReceiver>(o);
         }),
         ("enemyGhost", o =>
@@ -188,6 +205,7 @@ public static partial class Scenes
             e.badGhost = Rend(o, "Bad");
             e.hp = 40; e.dmg = 60; e.exp = 30; e.DeathSound1 = Clip("ghost"); e.DeathSound2 = Clip("ghost2");
             Receiver(o, 30);
+            Add<FovDestroyer>(o);
         }),
         ("enemyLich", o =>
         {
@@ -196,6 +214,7 @@ public static partial class Scenes
             e.LicheRayRenderer = Add<Renderer>(e.LicheRay.gameObject);
             e.DeathSound = Clip("lich"); e.Firesound = Clip("ray");
             Receiver(o, 200);
+            Add<FovDestroyer>(o);
         }),
         ("enemyEvilGnome", o => { enemyEvilGnome e = Add<enemyEvilGnome>(o); e.dmg = 40; e.exp = 30; e.DeathSound = Clip("gnome"); }),
         ("HourGlass", o =>
@@ -230,6 +249,7 @@ public static partial class Scenes
         Add<Animation>(o);
         enemyRhinoceros e = Add<enemyRhinoceros>(o);
         e.dmg = 200; e.exp = 300; e.DeathSound = Clip("rhino");
+        Add<FovDestroyer>(o);
         return o;
     }
 
@@ -238,6 +258,7 @@ public static partial class Scenes
         Collide(o, 3);
         enemyRhinocerosT e = Add<enemyRhinocerosT>(o);
         e.dmg = 300; e.exp = 400; e.DeathSound = Clip("crash");
+        Add<FovDestroyer>(o);
         return o;
     }
 
@@ -258,6 +279,7 @@ public static partial class Scenes
         e.Fireball = GhoulFireball(o);
         e.hp = 30; e.exp = 40; e.DeathSound = Clip("ghoul"); e.fireSound = Clip("fire");
         Receiver(o, 40);
+        Add<FovDestroyer>(o);
         Add<ScreamReceiver>(o);
         return o;
     }

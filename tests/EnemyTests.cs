@@ -16,8 +16,12 @@ public class EnemyTests
     public void SpawnPointsBringTheMapsEnemiesByLevel()
     {
         Play.Map("desert", true);
-        Play.Do("frames 400");
-        string[] roots = Engine.Objects.Where(o => o.transform.parent == null).Select(o => o.name).ToArray();
+        HashSet<string> roots = new HashSet<string>();
+        for (int i = 0; i < 8; i++)
+        {
+            Play.Do("frames 50");
+            roots.UnionWith(Engine.Objects.Where(o => o.transform.parent == null).Select(o => o.name));
+        }
         Assert.Contains("EnemyMine", roots);
         Assert.Contains("EnemyAbdul", roots);
         Assert.DoesNotContain("enemyTank", roots);
@@ -25,6 +29,8 @@ public class EnemyTests
         for (int i = 0; i < 4; i++) Play.Do("key L");
         Assert.Contains("PlaneMother", Picks(2, 200));
         Assert.Contains("EnemyMineField", Picks(3, 100));
+        Play.Do("frames 1800");
+        Assert.Empty(Engine.Objects.Where(o => o.activeInHierarchy && o.transform.parent == null && o.transform.position.z < -10));
 
         Play.Map("cemetery", true);
         Assert.Equal(new[] { "EnemyCaravan", "HourGlass" }, Picks(2, 100).OrderBy(n => n));
@@ -84,9 +90,13 @@ public class EnemyTests
         Play.Spawn<EnemyMine>("EnemyMine", 0, 5);
         Play.Spawn<EnemyMineField>("EnemyMineField", 0, 8);
         Play.Spawn<LavaHole>("LavaHole", 0, 0);
+        Play.Spawn<EnemyMineField>("EnemyMineField", 4, 20);
+        Play.Spawn<LavaHole>("LavaHole", 20, 20);
         Play.Do("frames 150");
         Assert.Equal(220f - 30f - 60f - 100f, Play.Hp);
         Assert.Empty(Play.All<EnemyMine>());
+        Assert.Empty(Play.All<EnemyMineField>());
+        Assert.Empty(Play.All<LavaHole>());
     }
 
     [Fact]

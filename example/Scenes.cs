@@ -186,6 +186,7 @@ public static partial class Scenes
         carLine.wave_distribution = new Vector3(1, 1, 1);
         carLine.patternCollectionNumer = 2;
         SpawnPointIndependentPathGenerator path = Add<SpawnPointIndependentPathGenerator>(Obj("SpawnPath"));
+        path.activation = true;
         path.patternCollectionNumer = 1;
         path.wave_sps = new Vector2(0.005f, 0.01f);
         GameObject mines = Obj("SpawnMines");

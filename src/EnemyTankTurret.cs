@@ -70,11 +70,10 @@ public class EnemyTankTurret : MonoBehaviour {
 				Worm.FireDmg(shotDamage);
 				EtiquetteManager.PlaySound(fireSound);
 			}
-		}else{
-			// Out of range or healing, it is destroyed only once behind z -7.
-			if (gameObject.transform.position.z<-7){
-				Destroy(gameObject);
-			}
+		}
+		// Wherever it is and whatever the skill, it is destroyed once behind z -7.
+		if (gameObject.transform.position.z<-7){
+			Destroy(gameObject);
 		}
 	}
 	

@@ -83,7 +83,10 @@ public class Pause : MonoBehaviour
                 audio.PlayOneShot(clickSound);
                 Time.timeScale = 1;
                 flag = false;
-                Music.Play();
+                if (PlayerPrefs.GetInt("options.music", 1) == 1)
+                {
+                    Music.Play();
+                }
             }
         }
     }

@@ -63,7 +63,7 @@ public class RunningYelop : MonoBehaviour {
         } else {
             Progress += Speed * Time.deltaTime;
             float alpha = Progress / TotalProgress;
-            transform.position = alpha * startPoint + (1.0f - alpha) * endPoint;
+            transform.position = (1.0f - alpha) * startPoint + alpha * endPoint;
         
             // Only the master detects the end of a run. It restarts itself and every slave
             // together, so slaves keep advancing past their end until the master resets them.

@@ -27,6 +27,9 @@ public class SpawnPointIndependentPathGenerator : MonoBehaviour {
 	
 	// Update is called once per frame
 	void Update () {
+		if (!activation) {
+			return;
+		}
 		// The countdown runs on distance travelled, not time, so a stopped worm spawns nothing.
 		timer -= Worm.deltaDistance;
 		

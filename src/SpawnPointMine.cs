@@ -22,6 +22,9 @@ public class SpawnPointMine : MonoBehaviour {
 
     // Update is called once per frame
     void Update() {
+        if (!activation) {
+            return;
+        }
         timer -= Worm.deltaDistance;
 
         if (timer < 0) {

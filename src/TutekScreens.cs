@@ -15,7 +15,7 @@ public class TutekScreens : MonoBehaviour
     {
         iterator = 0;
         // If no pictures are assigned, three default pages are loaded from Resources.
-        if (Pictures == null)
+        if (Pictures == null || Pictures.Length == 0)
         {
             Pictures = new Texture[] { Resources.Load("textures/tutekScreens/Tutek1") as Texture, Resources.Load("textures/tutekScreens/Tutek2") as Texture, Resources.Load("textures/tutekScreens/Tutek3") as Texture };
         }

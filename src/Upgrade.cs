@@ -180,13 +180,14 @@ public class Upgrade : MonoBehaviour
 		this.UpgradeGuiSkin2.box.fontSize = (int)(25f * single);
 		this.UpgradeGuiSkin2.label.fontSize = (int)(15f * single);
 		this.UpgradeGuiSkin2.button.fontSize = this.UpgradeGuiSkin2.box.fontSize;
-		// Most panel rects are built on a grid of these units. single2 is taken from the height
-		// factor and single3 from the width factor.
-		float single2 = 10f * single;
-		float single3 = 10f * single1;
-		// The corner button and its glow are scaled by the height factor alone.
-		this.guiRectUpgrade = new Rect(638f * single, 406f * single, 142f * single, 54f * single);
-		this.guiRectBlinking = new Rect(480f * single, 330f * single, 400f * single, 180f * single);
+		// Most panel rects are built on a grid of these units. single2 is taken from the width
+		// factor for x and width, and single3 from the height factor for y and height.
+		float single2 = 10f * single1;
+		float single3 = 10f * single;
+		// The corner button and its glow are scaled by the height factor alone and kept as far from
+		// the right edge as at 800x480.
+		this.guiRectUpgrade = new Rect((float)Display.main.systemWidth - 162f * single, 406f * single, 142f * single, 54f * single);
+		this.guiRectBlinking = new Rect((float)Display.main.systemWidth - 320f * single, 330f * single, 400f * single, 180f * single);
 		this.rectUpgradeTitle = new Rect(1f * single2, 1f * single3, 78f * single2, 5f * single3);
 		this.rectExit = new Rect(73f * single2, 2f * single3, 5f * single2, 5f * single3);
 		this.rectStatTitle = new Rect(1f * single2, 6f * single3, 30f * single2, 5f * single3);
@@ -244,7 +245,7 @@ public class Upgrade : MonoBehaviour
 	/// </summary>
 	public static void Available()
 	{
-		if ((Worm.lvl < 10 || Skills.FireBallLvl >= 10 || Worm.Instance.skillPoints <= Skills.FireBallLvl) && ((Worm.lvl < 5 || Skills.UndergroundLvl > 10 || Worm.Instance.skillPoints <= Skills.UndergroundLvl) && ((Worm.lvl < 0 || Skills.JumpLvl >= 10 || Worm.Instance.skillPoints <= Skills.JumpLvl) && ((Worm.lvl < 15 || Skills.HealLvl >= 10 || Worm.Instance.skillPoints <= Skills.HealLvl) && ((Worm.lvl < 20 || Skills.GodmodeLvl >= 10 || Worm.Instance.skillPoints <= Skills.GodmodeLvl) && Worm.Instance.statPoints <= 0)))))
+		if ((Worm.lvl < 10 || Skills.FireBallLvl >= 10 || Worm.Instance.skillPoints <= Skills.FireBallLvl) && ((Worm.lvl < 5 || Skills.UndergroundLvl >= 10 || Worm.Instance.skillPoints <= Skills.UndergroundLvl) && ((Worm.lvl < 0 || Skills.JumpLvl >= 10 || Worm.Instance.skillPoints <= Skills.JumpLvl) && ((Worm.lvl < 15 || Skills.HealLvl >= 10 || Worm.Instance.skillPoints <= Skills.HealLvl) && ((Worm.lvl < 20 || Skills.GodmodeLvl >= 10 || Worm.Instance.skillPoints <= Skills.GodmodeLvl) && Worm.Instance.statPoints <= 0)))))
 		{
 			Upgrade.available = false;
 		}
@@ -364,7 +365,7 @@ public class Upgrade : MonoBehaviour
 		{
 			GUI.Label(this.rectSkill26, "lvl 5 needed");
 		}
-		else if (Skills.UndergroundLvl > 10)
+		else if (Skills.UndergroundLvl >= 10)
 		{
 			GUI.Label(this.rectSkill26, "maximum\nlevel");
 		}

@@ -6,7 +6,7 @@ public class Worm : MonoBehaviour
 	private float exp; //opyt
 	public static string MapName = "desert";
 	public static int lvl = 1; //uroven
-	private static int lvlMax = 99;
+	private static int lvlMax = 30;
 	public int statPoints; //ochki statov
 	public int skillPoints; //ochki skillov
 	private float maxExp = 100f; //maksimum opyta

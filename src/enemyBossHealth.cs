@@ -119,16 +119,17 @@ public class enemyBossHealth : MonoBehaviour
 			}
 		}
 		// While invulnerable, no damage checks run. The blink is also delayed 0.5 seconds after a
-		// hit, then toggles tint every frame.
+		// hit, then toggles tint every 0.5 seconds.
 		if (ImmortalTimer > 0f)
 		{
 			ImmortalTimer -= Time.deltaTime;
 			if (ImmortalBlinkTimer > 0f)
 			{
 				ImmortalBlinkTimer -= Time.deltaTime;
-				// Returning here skips the tint toggle until the initial blink delay has run out.
+				// Returning here skips the tint toggle until the blink delay has run out.
 				return;
 			}
+			ImmortalBlinkTimer = ImmortalBlinkTime;
 			if (!ImmortalBlink)
 			{
 				ImmortalBlink = true;

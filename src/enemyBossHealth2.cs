@@ -122,6 +122,7 @@ public class enemyBossHealth2 : MonoBehaviour
 				ImmortalBlinkTimer -= Time.deltaTime;
 				return;
 			}
+			ImmortalBlinkTimer = ImmortalBlinkTime;
 			if (!ImmortalBlink)
 			{
 				ImmortalBlink = true;

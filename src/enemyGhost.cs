@@ -8,7 +8,7 @@ public class enemyGhost : MonoBehaviour
 	private  float flickeringTime=1;
 	private float flickTimer=0.1f;
 	private float flickeringTimer=1;
-	private float flickTime;
+	private float flickTime=0.1f;
 	public Renderer goodGhost;    
 	public Renderer badGhost;    	
 	public int dmg=150;
@@ -63,8 +63,6 @@ public class enemyGhost : MonoBehaviour
 				if(flickTimer<0) 
 				{				
 					goodGhost.enabled = !goodGhost.enabled;
-					// flickTime is never assigned, so after the first blink the toggle repeats
-					// every frame.
 					flickTimer=flickTime;
 				}
 			}			

@@ -31,11 +31,12 @@ public class enemyLich : MonoBehaviour {
 		float distance = transform.position.magnitude; //distance until worn
 		
 		if (distance < fireRange && !Skills.SkillHeal) {
-			// Worm.EatLiche may destroy the lich, but the rest of this frame still runs.
+			// Once eaten, the lich neither shows its ray nor fires in this frame.
 			if (Worm.EatLiche(this)) {
 
 				EtiquetteManager.PlaySound(DeathSound);
 				Object.Destroy(gameObject);
+				return;
 			}
 			LicheRayRenderer.enabled=true;
 

@@ -35,6 +35,13 @@ public class EnemyTests
         Play.Map("cemetery", true);
         Assert.Equal(new[] { "EnemyCaravan", "HourGlass" }, Picks(2, 100).OrderBy(n => n));
         Assert.Equal(new[] { "LavaHole" }, Picks(3, 20));
+
+        Play.Map("cemetery");
+        GameObject mines = Engine.Objects.Single(o => o.name == "SpawnMines");
+        mines.GetComponent<SpawnPointMine>().activation = false;
+        mines.SetActive(true);
+        Play.Do("frames 600");
+        Assert.Empty(Play.All<LavaHole>());
     }
 
     [Fact]

@@ -26,6 +26,7 @@ public static class Play
     {
         foreach ((FieldInfo f, object v) in statics) f.SetValue(null, v);
         Engine.Errors.Clear();
+        AdColony.Requests.Clear();
         Input.gyro = new Gyroscope();
         PlayerPrefs.FilePath = Path.Combine(Path.GetTempPath(), "worm-tests", "prefs.txt");
         PlayerPrefs.DeleteAll();

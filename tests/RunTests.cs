@@ -15,6 +15,8 @@ public class RunTests
         Play.Do("frames 200");
         Assert.Equal(20f, Worm.currentSpeed);
         Assert.NotEqual(z, strip.transform.position.z);
+        float[] strips = Play.All<TerrainStrip>().Select(s => s.transform.position.z).OrderBy(s => s).ToArray();
+        for (int i = 1; i < strips.Length; i++) Assert.Equal(25f, strips[i] - strips[i - 1], 1);
         Assert.Equal(new Vector3(0, 5.6f, -5).ToString(), Camera.main.transform.position.ToString());
         Assert.Empty(Play.All<CameraStartAnimation>());
 
@@ -136,6 +138,11 @@ public class RunTests
         Play.Do("key Escape");
         Play.Do("click Resume Game");
         Assert.Equal(1f, Time.timeScale);
+        Assert.True(Camera.main.audio.isPlaying);
+        PlayerPrefs.SetInt("options.music", 0);
+        Play.Do("key Escape");
+        Play.Do("click Resume Game");
+        Assert.False(Camera.main.audio.isPlaying);
         Play.Do("key L");
         Worm.Instance.statPoints = 5;
         Play.Do("key Escape");
@@ -175,5 +182,21 @@ public class RunTests
         Assert.Equal(1f, Time.timeScale);
         Assert.True(Camera.main.audio.isPlaying);
         Assert.False(Upgrade.isOpened);
+
+        // Adrenaline stops at level 10 too, and on a 4:3 screen every button is in reach.
+        PlayerPrefs.SetInt("desertskill.Underground", 10);
+        PlayerPrefs.SetInt("desertstats.skillpoints", 20);
+        PlayerPrefs.SetInt("desertstats.statpoints", 1);
+        Display.main = new Display { renderingWidth = 640, systemWidth = 640 };
+        Application.LoadLevel("desert");
+        Play.Do("frames 2");
+        System.Action inReach = () => Assert.All(GUI.LastFrame.Where(c => c.kind == "Button"), c => Assert.InRange(c.rect.x + c.rect.width, 0, 640));
+        inReach();
+        Play.Do("click UPGRADE");
+        inReach();
+        Assert.Equal(2, GUI.LastFrame.Count(c => c.text == "maximum\nlevel"));
+        Play.Do("tap 212 145");
+        Play.Do("click X");
+        Assert.False(Play.Shown("UPGRADE"));
     }
 }

@@ -23,8 +23,9 @@ public class SceneryTests
         RunningYelop leader = Play.All<RunningYelop>().Single(r => r.master);
         RunningYelop follower = leader.Slaves[0];
         float x = leader.transform.position.x;
+        Assert.InRange(x, -40f, -39f);
         Play.Do("frames 30");
-        Assert.NotEqual(x, leader.transform.position.x);
+        Assert.InRange(leader.transform.position.x, x + 1, 0);
         Play.Do("frames 600");
         Assert.False(leader.forward || follower.forward);
 

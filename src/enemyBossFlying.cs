@@ -121,8 +121,7 @@ public class enemyBossFlying : MonoBehaviour
 		{
 		case 0:
 			{
-				Vector3 vector = base.transform.position;
-				if (vector.z > NearDistance)
+				if (base.transform.position.z > NearDistance)
 				{
 					// ComeInSpeed is negative, so this closes distance. With the runner at 20 the
 					// net change is -40 per second.
@@ -139,8 +138,7 @@ public class enemyBossFlying : MonoBehaviour
 			}
 		case 1:
 			{
-				Vector3 vector2 = base.transform.position;
-				if (vector2.z > NearDistance)
+				if (base.transform.position.z > NearDistance)
 				{
 					base.transform.position += new Vector3(0f, 0f, (ComeToMeSpeed - Worm.currentSpeed) * Time.deltaTime);
 				}
@@ -153,49 +151,38 @@ public class enemyBossFlying : MonoBehaviour
 				break;
 			}
 		case 2:
-			Vector3 vector3 = base.transform.position;
 			// The hold band is [NearDistance, NearDistance+1]. Above it the boss flies at half the
 			// minimum speed (10) so the runner closes in. Below it the boss flies at max speed
 			// (30) to pull ahead.
-			if (vector3.z > NearDistance + 1f)
+			if (base.transform.position.z > NearDistance + 1f)
 			{
 				flightZTempSpeed = flightZMinSpeed / 2f;
 			}
+			else if (base.transform.position.z < NearDistance)
+			{
+				flightZTempSpeed = flightZMaxSpeed;
+			}
 			else
 			{
-				Vector3 vector4 = base.transform.position;
-				if (vector4.z < NearDistance)
-				{
-					flightZTempSpeed = flightZMaxSpeed;
-				}
-				else
-				{
-					flightZTempSpeed = flightZMinSpeed;
-				}
+				flightZTempSpeed = flightZMinSpeed;
 			}
 			base.transform.position += new Vector3(0f, 0f, (flightZTempSpeed - Worm.currentSpeed) * Time.deltaTime);
-			Vector3 vector5 = base.transform.position;
 			// Beyond 15 units off centre it uses the fast sideways speed. Under 7 units it uses
 			// the slow one. Between the two, the last speed is kept.
-			if (Mathf.Abs(vector5.x) > flightXDistance2)
+			if (Mathf.Abs(base.transform.position.x) > flightXDistance2)
 			{
 				flightXTempSpeed = flightXMaxSpeed;
 			}
-			else
+			else if (Mathf.Abs(base.transform.position.x) < flightXDistance)
 			{
-				Vector3 vector6 = base.transform.position;
-				if (Mathf.Abs(vector6.x) < flightXDistance)
-				{
-					flightXTempSpeed = flightXMinSpeed;
-				}
+				flightXTempSpeed = flightXMinSpeed;
 			}
 			// Sweeps between -7 and +7 in x. The direction flips only after the edge is passed, so
 			// it overshoots by one frame's step. currentTurnSpeed is added so the sweep follows
 			// the player's turning.
 			if (flightXDirection)
 			{
-				Vector3 vector7 = base.transform.position;
-				if (vector7.x > flightXDistance)
+				if (base.transform.position.x > flightXDistance)
 				{
 					flightXDirection = false;
 				}
@@ -204,132 +191,102 @@ public class enemyBossFlying : MonoBehaviour
 					base.transform.position += new Vector3((flightXTempSpeed + Worm.currentTurnSpeed) * Time.deltaTime, 0f, 0f);
 				}
 			}
-			else
-			{
-				Vector3 vector8 = base.transform.position;
-				if (vector8.x < 0f - flightXDistance)
-				{
-					flightXDirection = true;
-				}
-				else
-				{
-					base.transform.position += new Vector3((0f - flightXTempSpeed + Worm.currentTurnSpeed) * Time.deltaTime, 0f, 0f);
-				}
-			}
-			break;
-		case 3:
-			Vector3 vector9 = base.transform.position;
-			// Same band logic as state 2, but around FarDistance 70. Reaching the band switches to
-			// state 4 and starts spawning.
-			if (vector9.z > FarDistance + 1f)
-			{
-				flightZTempSpeed = flightZMinSpeed / 2f;
-			}
-			else
-			{
-				Vector3 vector10 = base.transform.position;
-				if (vector10.z < FarDistance)
-				{
-					flightZTempSpeed = flightZMaxSpeed;
-				}
-				else
-				{
-					flightZTempSpeed = flightZMinSpeed;
-					// The z move below still runs in this same frame, using the minimum speed.
-					State4();
-				}
-			}
-			base.transform.position += new Vector3(0f, 0f, (flightZTempSpeed - Worm.currentSpeed) * Time.deltaTime);
-			Vector3 vector11 = base.transform.position;
-			if (Mathf.Abs(vector11.x) > flightXDistance2)
-			{
-				flightXTempSpeed = flightXMaxSpeed;
-			}
-			else
-			{
-				Vector3 vector12 = base.transform.position;
-				if (Mathf.Abs(vector12.x) < flightXDistance)
-				{
-					flightXTempSpeed = flightXMinSpeed;
-				}
-			}
-			if (flightXDirection)
-			{
-				Vector3 vector13 = base.transform.position;
-				if (vector13.x > flightXDistance)
-				{
-					flightXDirection = false;
-				}
-				else
-				{
-					base.transform.position += new Vector3((flightXTempSpeed + Worm.currentTurnSpeed) * Time.deltaTime, 0f, 0f);
-				}
-			}
-			else
-			{
-				Vector3 vector14 = base.transform.position;
-				if (vector14.x < 0f - flightXDistance)
-				{
-					flightXDirection = true;
-				}
-				else
-				{
-					base.transform.position += new Vector3((0f - flightXTempSpeed + Worm.currentTurnSpeed) * Time.deltaTime, 0f, 0f);
-				}
-			}
-			break;
-		// Holds at FarDistance without changing state. It leaves only when health calls State1.
-		case 4:
-			Vector3 vector15 = base.transform.position;
-			if (vector15.z > FarDistance + 1f)
-			{
-				flightZTempSpeed = flightZMinSpeed / 2f;
-			}
-			else
-			{
-				Vector3 vector16 = base.transform.position;
-				if (vector16.z < FarDistance)
-				{
-					flightZTempSpeed = flightZMaxSpeed;
-				}
-				else
-				{
-					flightZTempSpeed = flightZMinSpeed;
-				}
-			}
-			base.transform.position += new Vector3(0f, 0f, (flightZTempSpeed - Worm.currentSpeed) * Time.deltaTime);
-			Vector3 vector17 = base.transform.position;
-			if (Mathf.Abs(vector17.x) > flightXDistance2)
-			{
-				flightXTempSpeed = flightXMaxSpeed;
-			}
-			else
-			{
-				Vector3 vector18 = base.transform.position;
-				if (Mathf.Abs(vector18.x) < flightXDistance)
-				{
-					flightXTempSpeed = flightXMinSpeed;
-				}
-			}
-			if (flightXDirection)
-			{
-				Vector3 vector19 = base.transform.position;
-				if (vector19.x > flightXDistance)
-				{
-					flightXDirection = false;
-				}
-				else
-				{
-					base.transform.position += new Vector3((flightXTempSpeed + Worm.currentTurnSpeed) * Time.deltaTime, 0f, 0f);
-				}
-			}
-			else if (base.transform.position.x < 0f - flightXDistance)
+			else if (base.transform.position.x < -flightXDistance)
 			{
 				flightXDirection = true;
 			}
 			else
 			{
-				base.transform.position += new Vector3((0f - flightXTempSpeed + Worm.currentTurnSpeed) * Time.deltaTime, 0f, 0f);
+				base.transform.position += new Vector3((-flightXTempSpeed + Worm.currentTurnSpeed) * Time.deltaTime, 0f, 0f);
+			}
+			break;
+		case 3:
+			// Same band logic as state 2, but around FarDistance 70. Reaching the band switches to
+			// state 4 and starts spawning.
+			if (base.transform.position.z > FarDistance + 1f)
+			{
+				flightZTempSpeed = flightZMinSpeed / 2f;
+			}
+			else if (base.transform.position.z < FarDistance)
+			{
+				flightZTempSpeed = flightZMaxSpeed;
+			}
+			else
+			{
+				flightZTempSpeed = flightZMinSpeed;
+				// The z move below still runs in this same frame, using the minimum speed.
+				State4();
+			}
+			base.transform.position += new Vector3(0f, 0f, (flightZTempSpeed - Worm.currentSpeed) * Time.deltaTime);
+			if (Mathf.Abs(base.transform.position.x) > flightXDistance2)
+			{
+				flightXTempSpeed = flightXMaxSpeed;
+			}
+			else if (Mathf.Abs(base.transform.position.x) < flightXDistance)
+			{
+				flightXTempSpeed = flightXMinSpeed;
+			}
+			if (flightXDirection)
+			{
+				if (base.transform.position.x > flightXDistance)
+				{
+					flightXDirection = false;
+				}
+				else
+				{
+					base.transform.position += new Vector3((flightXTempSpeed + Worm.currentTurnSpeed) * Time.deltaTime, 0f, 0f);
+				}
+			}
+			else if (base.transform.position.x < -flightXDistance)
+			{
+				flightXDirection = true;
+			}
+			else
+			{
+				base.transform.position += new Vector3((-flightXTempSpeed + Worm.currentTurnSpeed) * Time.deltaTime, 0f, 0f);
+			}
+			break;
+		// Holds at FarDistance without changing state. It leaves only when health calls State1.
+		case 4:
+			if (base.transform.position.z > FarDistance + 1f)
+			{
+				flightZTempSpeed = flightZMinSpeed / 2f;
+			}
+			else if (base.transform.position.z < FarDistance)
+			{
+				flightZTempSpeed = flightZMaxSpeed;
+			}
+			else
+			{
+				flightZTempSpeed = flightZMinSpeed;
+			}
+			base.transform.position += new Vector3(0f, 0f, (flightZTempSpeed - Worm.currentSpeed) * Time.deltaTime);
+			if (Mathf.Abs(base.transform.position.x) > flightXDistance2)
+			{
+				flightXTempSpeed = flightXMaxSpeed;
+			}
+			else if (Mathf.Abs(base.transform.position.x) < flightXDistance)
+			{
+				flightXTempSpeed = flightXMinSpeed;
+			}
+			if (flightXDirection)
+			{
+				if (base.transform.position.x > flightXDistance)
+				{
+					flightXDirection = false;
+				}
+				else
+				{
+					base.transform.position += new Vector3((flightXTempSpeed + Worm.currentTurnSpeed) * Time.deltaTime, 0f, 0f);
+				}
+			}
+			else if (base.transform.position.x < -flightXDistance)
+			{
+				flightXDirection = true;
+			}
+			else
+			{
+				base.transform.position += new Vector3((-flightXTempSpeed + Worm.currentTurnSpeed) * Time.deltaTime, 0f, 0f);
 			}
 			break;
 		}

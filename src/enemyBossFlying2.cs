@@ -54,8 +54,7 @@ public class enemyBossFlying2 : MonoBehaviour
 	
 	public void State0_Z()
 	{
-		Vector3 vector = base.transform.position;
-		if (vector.z > NearDistance)
+		if (base.transform.position.z > NearDistance)
 		{
 			base.transform.position += new Vector3(Worm.currentTurnSpeed * Time.deltaTime, 0f, (ComeInSpeed - Worm.currentSpeed) * Time.deltaTime);
 		}
@@ -71,16 +70,13 @@ public class enemyBossFlying2 : MonoBehaviour
 	/// </summary>
 	public void State0_X()
 	{
-		Vector3 vector = base.transform.position;
 		// Inside ±1 the boss does not centre. Beyond 10 it pulls at 10 per second, otherwise at 5
 		// per second.
-		if (Mathf.Abs(vector.x) > 1f)
+		if (Mathf.Abs(base.transform.position.x) > 1f)
 		{
-			Vector3 vector2 = base.transform.position;
-			if (Mathf.Abs(vector2.x) > 10f)
+			if (Mathf.Abs(base.transform.position.x) > 10f)
 			{
-				Vector3 vector3 = base.transform.position;
-				if (vector3.x > 0f)
+				if (base.transform.position.x > 0f)
 				{
 					base.transform.position -= new Vector3(10f * Time.deltaTime, 0f, 0f);
 				}
@@ -112,8 +108,7 @@ public class enemyBossFlying2 : MonoBehaviour
 	
 	public void State1_Z()
 	{
-		Vector3 vector = base.transform.position;
-		if (vector.z > NearDistance)
+		if (base.transform.position.z > NearDistance)
 		{
 			base.transform.position += new Vector3(Worm.currentTurnSpeed * Time.deltaTime, 0f, (ComeToMeSpeed - Worm.currentSpeed) * Time.deltaTime);
 		}
@@ -134,11 +129,9 @@ public class enemyBossFlying2 : MonoBehaviour
 	{
 		if (State1_X_Fast)
 		{
-			Vector3 vector = base.transform.position;
-			if (Mathf.Abs(vector.x) > 1f)
+			if (Mathf.Abs(base.transform.position.x) > 1f)
 			{
-				Vector3 vector2 = base.transform.position;
-				if (vector2.x > 0f)
+				if (base.transform.position.x > 0f)
 				{
 					base.transform.position -= new Vector3(7f * Time.deltaTime, 0f, 0f);
 				}
@@ -146,8 +139,7 @@ public class enemyBossFlying2 : MonoBehaviour
 				{
 					base.transform.position += new Vector3(7f * Time.deltaTime, 0f, 0f);
 				}
-				Vector3 vector3 = base.transform.position;
-				if (Mathf.Abs(vector3.x) < 1f)
+				if (Mathf.Abs(base.transform.position.x) < 1f)
 				{
 					State1_X_Fast = false;
 				}
@@ -155,11 +147,9 @@ public class enemyBossFlying2 : MonoBehaviour
 		}
 		else
 		{
-			Vector3 vector4 = base.transform.position;
-			if (Mathf.Abs(vector4.x) > 1f)
+			if (Mathf.Abs(base.transform.position.x) > 1f)
 			{
-				Vector3 vector5 = base.transform.position;
-				if (vector5.x > 0f)
+				if (base.transform.position.x > 0f)
 				{
 					base.transform.position -= new Vector3(1f * Time.deltaTime, 0f, 0f);
 				}
@@ -167,21 +157,17 @@ public class enemyBossFlying2 : MonoBehaviour
 				{
 					base.transform.position += new Vector3(1f * Time.deltaTime, 0f, 0f);
 				}
-				Vector3 vector6 = base.transform.position;
-				if (Mathf.Abs(vector6.x) > 10f)
+				if (Mathf.Abs(base.transform.position.x) > 10f)
 				{
 					State1_X_Fast = true;
 				}
 			}
 		}
-		Vector3 vector7 = base.transform.position;
-		if (Mathf.Abs(vector7.x) > 1f)
+		if (Mathf.Abs(base.transform.position.x) > 1f)
 		{
-			Vector3 vector8 = base.transform.position;
-			if (Mathf.Abs(vector8.x) > 10f)
+			if (Mathf.Abs(base.transform.position.x) > 10f)
 			{
-				Vector3 vector9 = base.transform.position;
-				if (vector9.x > 0f)
+				if (base.transform.position.x > 0f)
 				{
 					base.transform.position -= new Vector3(10f * Time.deltaTime, 0f, 0f);
 				}
@@ -210,8 +196,7 @@ public class enemyBossFlying2 : MonoBehaviour
 	
 	public void State2_Z()
 	{
-		Vector3 vector = base.transform.position;
-		if (vector.z > NearDistance + 1f)
+		if (base.transform.position.z > NearDistance + 1f)
 		{
 			flightZTempSpeed = flightZMinSpeed / 2f;
 		}
@@ -238,8 +223,7 @@ public class enemyBossFlying2 : MonoBehaviour
 	
 	public void State3_Z()
 	{
-		Vector3 vector = base.transform.position;
-		if (vector.z > FarDistance + 1f)
+		if (base.transform.position.z > FarDistance + 1f)
 		{
 			flightZTempSpeed = flightZMinSpeed / 2f;
 		}
@@ -264,8 +248,7 @@ public class enemyBossFlying2 : MonoBehaviour
 	
 	public void State4_Z()
 	{
-		Vector3 vector = base.transform.position;
-		if (vector.z > FarDistance + 1f)
+		if (base.transform.position.z > FarDistance + 1f)
 		{
 			flightZTempSpeed = flightZMinSpeed / 2f;
 		}

@@ -163,79 +163,75 @@ public class Upgrade : MonoBehaviour
 
 	private static bool description;
 
-	public Upgrade()
-	{
-	}
-
 	private void Awake()
 	{
 		Upgrade.Instance = this;
 		// Scale factors against an 800x480 reference layout. At 800x480 both are 1, so one layout
 		// unit below is 10 px, and the title box starts at x=10 and is 780 px wide.
-		float single = (float)Display.main.systemHeight / 480f;
-		float single1 = (float)Display.main.systemWidth / 800f;
-		this.BGRect = new Rect(0f, 0f, (float)Display.main.systemWidth, (float)Display.main.systemHeight);
+		float heightScale = Display.main.systemHeight / 480f;
+		float widthScale = Display.main.systemWidth / 800f;
+		this.BGRect = new Rect(0f, 0f, Display.main.systemWidth, Display.main.systemHeight);
 		this.DescRect1 = new Rect(0f, 0.15625f * this.BGRect.height, this.BGRect.width, 0.1f * this.BGRect.height);
 		this.DescRect2 = new Rect(0f, 0.29166666f * this.BGRect.height, this.BGRect.width, 0.5416667f * this.BGRect.height);
-		this.UpgradeGuiSkin2.box.fontSize = (int)(25f * single);
-		this.UpgradeGuiSkin2.label.fontSize = (int)(15f * single);
+		this.UpgradeGuiSkin2.box.fontSize = (int)(25f * heightScale);
+		this.UpgradeGuiSkin2.label.fontSize = (int)(15f * heightScale);
 		this.UpgradeGuiSkin2.button.fontSize = this.UpgradeGuiSkin2.box.fontSize;
-		// Most panel rects are built on a grid of these units. single2 is taken from the width
-		// factor for x and width, and single3 from the height factor for y and height.
-		float single2 = 10f * single1;
-		float single3 = 10f * single;
+		// Most panel rects are built on a grid of these units. cellWidth is taken from the width
+		// factor for x and width, and cellHeight from the height factor for y and height.
+		float cellWidth = 10f * widthScale;
+		float cellHeight = 10f * heightScale;
 		// The corner button and its glow are scaled by the height factor alone and kept as far from
 		// the right edge as at 800x480.
-		this.guiRectUpgrade = new Rect((float)Display.main.systemWidth - 162f * single, 406f * single, 142f * single, 54f * single);
-		this.guiRectBlinking = new Rect((float)Display.main.systemWidth - 320f * single, 330f * single, 400f * single, 180f * single);
-		this.rectUpgradeTitle = new Rect(1f * single2, 1f * single3, 78f * single2, 5f * single3);
-		this.rectExit = new Rect(73f * single2, 2f * single3, 5f * single2, 5f * single3);
-		this.rectStatTitle = new Rect(1f * single2, 6f * single3, 30f * single2, 5f * single3);
-		this.rectStatBack = new Rect(1f * single2, 11f * single3, 30f * single2, 36f * single3);
-		this.rectStat11 = new Rect(2f * single2, 12f * single3, 5f * single2, 5f * single3);
-		this.rectStat31 = new Rect(2f * single2, 26f * single3, 5f * single2, 5f * single3);
-		this.rectStat12 = new Rect(7f * single2, 12f * single3, 12f * single2, 5f * single3);
-		this.rectStat22 = new Rect(2f * single2, 19f * single3, 27f * single2, 5f * single3);
-		this.rectStat32 = new Rect(7f * single2, 26f * single3, 17f * single2, 5f * single3);
-		this.rectStat42 = new Rect(2f * single2, 33f * single3, 27f * single2, 5f * single3);
-		this.rectStat13 = new Rect(19f * single2, 12f * single3, 5f * single2, 5f * single3);
-		this.rectStat33 = new Rect(19f * single2, 26f * single3, 5f * single2, 5f * single3);
-		this.rectStat14 = new Rect(24f * single2, 12f * single3, 5f * single2, 5f * single3);
-		this.rectStat34 = new Rect(24f * single2, 26f * single3, 5f * single2, 5f * single3);
-		this.rectSkillTitle = new Rect(31f * single2, 6f * single3, 48f * single2, 5f * single3);
-		this.rectSkillBack = new Rect(31f * single2, 11f * single3, 48f * single2, 36f * single3);
-		this.rectSkill11 = new Rect(37f * single2, 12.7f * single3, 5f * single2, 5f * single3);
-		this.rectSkill21 = new Rect(37f * single2, 19.5f * single3, 5f * single2, 5f * single3);
-		this.rectSkill31 = new Rect(37f * single2, 26.3f * single3, 5f * single2, 5f * single3);
-		this.rectSkill41 = new Rect(37f * single2, 33.100002f * single3, 5f * single2, 5f * single3);
-		this.rectSkill51 = new Rect(37f * single2, 39.9f * single3, 5f * single2, 5f * single3);
-		this.rectSkill12 = new Rect(42f * single2, 12.7f * single3, 19.6f * single2, 5f * single3);
-		this.rectSkill22 = new Rect(42f * single2, 19.5f * single3, 19.6f * single2, 5f * single3);
-		this.rectSkill32 = new Rect(42f * single2, 26.3f * single3, 19.6f * single2, 5f * single3);
-		this.rectSkill42 = new Rect(42f * single2, 33.100002f * single3, 19.6f * single2, 5f * single3);
-		this.rectSkill52 = new Rect(42f * single2, 39.9f * single3, 19.6f * single2, 5f * single3);
-		this.rectSkill13 = new Rect(61.6f * single2, 12f * single3, 6.4f * single2, 6.4f * single3);
-		this.rectSkill23 = new Rect(61.6f * single2, 18.8f * single3, 6.4f * single2, 6.4f * single3);
-		this.rectSkill33 = new Rect(61.6f * single2, 25.6f * single3, 6.4f * single2, 6.4f * single3);
-		this.rectSkill43 = new Rect(61.6f * single2, 32.4f * single3, 6.4f * single2, 6.4f * single3);
-		this.rectSkill53 = new Rect(61.6f * single2, 39.2f * single3, 6.4f * single2, 6.4f * single3);
-		this.rectSkill14 = new Rect(68f * single2, 12.7f * single3, 5f * single2, 5f * single3);
-		this.rectSkill24 = new Rect(68f * single2, 19.5f * single3, 5f * single2, 5f * single3);
-		this.rectSkill34 = new Rect(68f * single2, 26.3f * single3, 5f * single2, 5f * single3);
-		this.rectSkill44 = new Rect(68f * single2, 33.100002f * single3, 5f * single2, 5f * single3);
-		this.rectSkill54 = new Rect(68f * single2, 39.9f * single3, 5f * single2, 5f * single3);
-		this.rectSkill15 = new Rect(73f * single2, 12.7f * single3, 5f * single2, 5f * single3);
-		this.rectSkill25 = new Rect(73f * single2, 19.5f * single3, 5f * single2, 5f * single3);
-		this.rectSkill35 = new Rect(73f * single2, 26.3f * single3, 5f * single2, 5f * single3);
-		this.rectSkill45 = new Rect(73f * single2, 33.100002f * single3, 5f * single2, 5f * single3);
-		this.rectSkill55 = new Rect(73f * single2, 39.9f * single3, 5f * single2, 5f * single3);
+		this.guiRectUpgrade = new Rect(Display.main.systemWidth - 162f * heightScale, 406f * heightScale, 142f * heightScale, 54f * heightScale);
+		this.guiRectBlinking = new Rect(Display.main.systemWidth - 320f * heightScale, 330f * heightScale, 400f * heightScale, 180f * heightScale);
+		this.rectUpgradeTitle = new Rect(1f * cellWidth, 1f * cellHeight, 78f * cellWidth, 5f * cellHeight);
+		this.rectExit = new Rect(73f * cellWidth, 2f * cellHeight, 5f * cellWidth, 5f * cellHeight);
+		this.rectStatTitle = new Rect(1f * cellWidth, 6f * cellHeight, 30f * cellWidth, 5f * cellHeight);
+		this.rectStatBack = new Rect(1f * cellWidth, 11f * cellHeight, 30f * cellWidth, 36f * cellHeight);
+		this.rectStat11 = new Rect(2f * cellWidth, 12f * cellHeight, 5f * cellWidth, 5f * cellHeight);
+		this.rectStat31 = new Rect(2f * cellWidth, 26f * cellHeight, 5f * cellWidth, 5f * cellHeight);
+		this.rectStat12 = new Rect(7f * cellWidth, 12f * cellHeight, 12f * cellWidth, 5f * cellHeight);
+		this.rectStat22 = new Rect(2f * cellWidth, 19f * cellHeight, 27f * cellWidth, 5f * cellHeight);
+		this.rectStat32 = new Rect(7f * cellWidth, 26f * cellHeight, 17f * cellWidth, 5f * cellHeight);
+		this.rectStat42 = new Rect(2f * cellWidth, 33f * cellHeight, 27f * cellWidth, 5f * cellHeight);
+		this.rectStat13 = new Rect(19f * cellWidth, 12f * cellHeight, 5f * cellWidth, 5f * cellHeight);
+		this.rectStat33 = new Rect(19f * cellWidth, 26f * cellHeight, 5f * cellWidth, 5f * cellHeight);
+		this.rectStat14 = new Rect(24f * cellWidth, 12f * cellHeight, 5f * cellWidth, 5f * cellHeight);
+		this.rectStat34 = new Rect(24f * cellWidth, 26f * cellHeight, 5f * cellWidth, 5f * cellHeight);
+		this.rectSkillTitle = new Rect(31f * cellWidth, 6f * cellHeight, 48f * cellWidth, 5f * cellHeight);
+		this.rectSkillBack = new Rect(31f * cellWidth, 11f * cellHeight, 48f * cellWidth, 36f * cellHeight);
+		this.rectSkill11 = new Rect(37f * cellWidth, 12.7f * cellHeight, 5f * cellWidth, 5f * cellHeight);
+		this.rectSkill21 = new Rect(37f * cellWidth, 19.5f * cellHeight, 5f * cellWidth, 5f * cellHeight);
+		this.rectSkill31 = new Rect(37f * cellWidth, 26.3f * cellHeight, 5f * cellWidth, 5f * cellHeight);
+		this.rectSkill41 = new Rect(37f * cellWidth, 33.100002f * cellHeight, 5f * cellWidth, 5f * cellHeight);
+		this.rectSkill51 = new Rect(37f * cellWidth, 39.9f * cellHeight, 5f * cellWidth, 5f * cellHeight);
+		this.rectSkill12 = new Rect(42f * cellWidth, 12.7f * cellHeight, 19.6f * cellWidth, 5f * cellHeight);
+		this.rectSkill22 = new Rect(42f * cellWidth, 19.5f * cellHeight, 19.6f * cellWidth, 5f * cellHeight);
+		this.rectSkill32 = new Rect(42f * cellWidth, 26.3f * cellHeight, 19.6f * cellWidth, 5f * cellHeight);
+		this.rectSkill42 = new Rect(42f * cellWidth, 33.100002f * cellHeight, 19.6f * cellWidth, 5f * cellHeight);
+		this.rectSkill52 = new Rect(42f * cellWidth, 39.9f * cellHeight, 19.6f * cellWidth, 5f * cellHeight);
+		this.rectSkill13 = new Rect(61.6f * cellWidth, 12f * cellHeight, 6.4f * cellWidth, 6.4f * cellHeight);
+		this.rectSkill23 = new Rect(61.6f * cellWidth, 18.8f * cellHeight, 6.4f * cellWidth, 6.4f * cellHeight);
+		this.rectSkill33 = new Rect(61.6f * cellWidth, 25.6f * cellHeight, 6.4f * cellWidth, 6.4f * cellHeight);
+		this.rectSkill43 = new Rect(61.6f * cellWidth, 32.4f * cellHeight, 6.4f * cellWidth, 6.4f * cellHeight);
+		this.rectSkill53 = new Rect(61.6f * cellWidth, 39.2f * cellHeight, 6.4f * cellWidth, 6.4f * cellHeight);
+		this.rectSkill14 = new Rect(68f * cellWidth, 12.7f * cellHeight, 5f * cellWidth, 5f * cellHeight);
+		this.rectSkill24 = new Rect(68f * cellWidth, 19.5f * cellHeight, 5f * cellWidth, 5f * cellHeight);
+		this.rectSkill34 = new Rect(68f * cellWidth, 26.3f * cellHeight, 5f * cellWidth, 5f * cellHeight);
+		this.rectSkill44 = new Rect(68f * cellWidth, 33.100002f * cellHeight, 5f * cellWidth, 5f * cellHeight);
+		this.rectSkill54 = new Rect(68f * cellWidth, 39.9f * cellHeight, 5f * cellWidth, 5f * cellHeight);
+		this.rectSkill15 = new Rect(73f * cellWidth, 12.7f * cellHeight, 5f * cellWidth, 5f * cellHeight);
+		this.rectSkill25 = new Rect(73f * cellWidth, 19.5f * cellHeight, 5f * cellWidth, 5f * cellHeight);
+		this.rectSkill35 = new Rect(73f * cellWidth, 26.3f * cellHeight, 5f * cellWidth, 5f * cellHeight);
+		this.rectSkill45 = new Rect(73f * cellWidth, 33.100002f * cellHeight, 5f * cellWidth, 5f * cellHeight);
+		this.rectSkill55 = new Rect(73f * cellWidth, 39.9f * cellHeight, 5f * cellWidth, 5f * cellHeight);
 		// These label rects span the cost box and the "+" button of the same row. Each row draws
 		// either the label or the box and button, never both.
-		this.rectSkill16 = new Rect(68f * single2, 12.7f * single3, 10f * single2, 5f * single3);
-		this.rectSkill26 = new Rect(68f * single2, 19.5f * single3, 10f * single2, 5f * single3);
-		this.rectSkill36 = new Rect(68f * single2, 26.3f * single3, 10f * single2, 5f * single3);
-		this.rectSkill46 = new Rect(68f * single2, 33.100002f * single3, 10f * single2, 5f * single3);
-		this.rectSkill56 = new Rect(68f * single2, 39.9f * single3, 10f * single2, 5f * single3);
+		this.rectSkill16 = new Rect(68f * cellWidth, 12.7f * cellHeight, 10f * cellWidth, 5f * cellHeight);
+		this.rectSkill26 = new Rect(68f * cellWidth, 19.5f * cellHeight, 10f * cellWidth, 5f * cellHeight);
+		this.rectSkill36 = new Rect(68f * cellWidth, 26.3f * cellHeight, 10f * cellWidth, 5f * cellHeight);
+		this.rectSkill46 = new Rect(68f * cellWidth, 33.100002f * cellHeight, 10f * cellWidth, 5f * cellHeight);
+		this.rectSkill56 = new Rect(68f * cellWidth, 39.9f * cellHeight, 10f * cellWidth, 5f * cellHeight);
 	}
 
 	/// <summary>
@@ -289,7 +285,7 @@ public class Upgrade : MonoBehaviour
 			Upgrade.description = true;
 			this.descriptionTitle = "Defence";
 			// Reduction is log10(level) * 0.45. shellLvl 10 gives 45%, and shellLvl 1 gives 0%.
-			this.descriptionText = string.Concat("You have ", (int)((Mathf.Log10((float)Worm.Instance.shellLvl) * 0.45) * 100), " % less demage from distance attacks\n\nnext level: ", (int)((Mathf.Log10((float)(Worm.Instance.shellLvl + 1)) * 0.45) * 100), " % less");
+			this.descriptionText = string.Concat("You have ", (int)((Mathf.Log10(Worm.Instance.shellLvl) * 0.45) * 100), " % less demage from distance attacks\n\nnext level: ", (int)((Mathf.Log10(Worm.Instance.shellLvl + 1) * 0.45) * 100), " % less");
 		}
 		if (GUI.Button(this.rectStat31, "?"))
 		{
@@ -308,7 +304,7 @@ public class Upgrade : MonoBehaviour
 			Upgrade.description = true;
 			this.descriptionTitle = "Adrenaline";
 			// Loading time is 25 - 2.2 * level. For example, level 5 gives 14 sec.
-			this.descriptionText = string.Concat("Slows down time and allows you to turn faster \n with every lvl loading time is faster\n\n loading time: ", (25f - (float)Skills.UndergroundLvl * 2.2f).ToString(), " sec");
+			this.descriptionText = string.Concat("Slows down time and allows you to turn faster \n with every lvl loading time is faster\n\n loading time: ", (25f - Skills.UndergroundLvl * 2.2f).ToString(), " sec");
 		}
 		if (GUI.Button(this.rectSkill31, "?"))
 		{
@@ -316,7 +312,7 @@ public class Upgrade : MonoBehaviour
 			this.descriptionTitle = "Strike";
 			// Range is 30 + 5 * level and loading is 24 - 1.5 * level. Level 2 gives range 40 and
 			// 21 sec.
-			this.descriptionText = string.Concat(new string[] { "Strike big enemies without any hp loss \n with every lvl you increase range\n by +5 meters \n\n range: ", (30 + 5 * Skills.JumpLvl).ToString(), "\n loading time:", (24f - (float)Skills.JumpLvl * 1.5f).ToString(), string.Empty });
+			this.descriptionText = string.Concat(new string[] { "Strike big enemies without any hp loss \n with every lvl you increase range\n by +5 meters \n\n range: ", (30 + 5 * Skills.JumpLvl).ToString(), "\n loading time:", (24f - Skills.JumpLvl * 1.5f).ToString(), string.Empty });
 		}
 		if (GUI.Button(this.rectSkill41, "?"))
 		{

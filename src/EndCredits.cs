@@ -7,13 +7,13 @@ public class EndCredits : MonoBehaviour {
 	public ParticleEmitter Particle2;
 	private Rect fullScreen;
 	public GUISkin guiSkin;
-	private int flag;
+	private int step;
 	public static Vector3 BossPosition=new Vector3(0,0,0);
 
 	
 
 	void Awake () {
-		flag=0;
+		step=0;
 		fullScreen.Set(0, 0, Display.main.renderingWidth, Display.main.renderingHeight);
 		// Button font scales with screen width: 20 at 480 pixels, 40 at 960.
 		guiSkin.button.fontSize = (int)(20 * fullScreen.width / 480);
@@ -31,15 +31,15 @@ public class EndCredits : MonoBehaviour {
 		
 		// Step 0 plays the sound; step 1 stops both emitters on the next frame, so they emit
 		// briefly.
-		switch(flag){
+		switch(step){
 		case 0:
 			EtiquetteManager.PlaySound(Sound1);
-			flag=1;
+			step=1;
 			break;
 		case 1:
 			Particle1.emit=false;
 			Particle2.emit=false;
-			flag=2;
+			step=2;
 			break;
 		}
 		
@@ -47,10 +47,10 @@ public class EndCredits : MonoBehaviour {
 	
 	private void OnGUI(){
 		GUI.skin=guiSkin;
-		if (flag==2 && GUI.Button (fullScreen, "Tap to exit to menu")) {
-			flag=3;			
+		if (step==2 && GUI.Button (fullScreen, "Tap to exit to menu")) {
+			step=3;			
 		}
-		if (flag==3){
+		if (step==3){
 			GUI.Button (fullScreen, "Loading...");
 			Application.LoadLevel("Menu");
 		}

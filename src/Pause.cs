@@ -2,7 +2,7 @@ using UnityEngine;
 
 public class Pause : MonoBehaviour
 {
-    public static bool flag = false;
+    public static bool isPaused = false;
 
     public GUISkin guiskin;
     public AudioClip clickSound;
@@ -17,14 +17,14 @@ public class Pause : MonoBehaviour
     void Awake()
     {
         gameObject.AddComponent(typeof(AudioSource));
-        flag = false;
+        isPaused = false;
 
         // Layout is based on a 480 px tall design. At 1080 px the scale is 2.25, so AskRect
         // becomes 900x337.5.
-        float DispH = Display.main.systemHeight / 480f;
-        AskRect = new Rect(200f * DispH, 100f * DispH, 400f * DispH, 150f * DispH);
-        YesRect = new Rect(210f * DispH, 200f * DispH, 180f * DispH, 40f * DispH);
-        NoRect = new Rect(410f * DispH, 200f * DispH, 180f * DispH, 40f * DispH);
+        float heightScale = Display.main.systemHeight / 480f;
+        AskRect = new Rect(200f * heightScale, 100f * heightScale, 400f * heightScale, 150f * heightScale);
+        YesRect = new Rect(210f * heightScale, 200f * heightScale, 180f * heightScale, 40f * heightScale);
+        NoRect = new Rect(410f * heightScale, 200f * heightScale, 180f * heightScale, 40f * heightScale);
     }
 
     void Update()
@@ -39,8 +39,8 @@ public class Pause : MonoBehaviour
             else
             {
                 audio.PlayOneShot(clickSound);
-                flag = !flag;
-                if (flag)
+                isPaused = !isPaused;
+                if (isPaused)
                 {
                     Music.Pause();
                     // The previous time scale is kept so that unpausing with Escape restores it.
@@ -65,7 +65,7 @@ public class Pause : MonoBehaviour
     void OnGUI()
     {
         GUI.skin = guiskin;
-        if (flag)
+        if (isPaused)
         {
             GUI.Box(AskRect, "Quit to main menu\nProgress will be saved");
             if (GUI.Button(YesRect, "Quit"))
@@ -75,14 +75,14 @@ public class Pause : MonoBehaviour
                 // the menu; stats are saved before the scene changes.
                 Time.timeScale = 1;
                 Worm.Instance.saveStats();
-                flag = false;
+                isPaused = false;
                 Application.LoadLevel("Menu");
             }
             if (GUI.Button(NoRect, "Resume Game"))
             {
                 audio.PlayOneShot(clickSound);
                 Time.timeScale = 1;
-                flag = false;
+                isPaused = false;
                 if (PlayerPrefs.GetInt("options.music", 1) == 1)
                 {
                     Music.Play();

@@ -53,10 +53,10 @@ public class Skills : MonoBehaviour
 		SkillScream = false;
 		SkillGodMode = false;
 		// One column on the left, laid out for a 480 px high screen.
-		float single = Display.main.systemHeight / 480f;
+		float heightScale = Display.main.systemHeight / 480f;
 		for (int i = 0; i < buttonRects.Length; i++)
 		{
-			buttonRects[i] = new Rect(10f * single, (10f + 60f * i) * single, 150f * single, 50f * single);
+			buttonRects[i] = new Rect(10f * heightScale, (10f + 60f * i) * heightScale, 150f * heightScale, 50f * heightScale);
 		}
 	}
 
@@ -192,7 +192,7 @@ public class Skills : MonoBehaviour
 
 	private void OnGUI()
 	{
-		if (Upgrade.isOpened || Pause.flag || Worm.Instance.DeadFlag)
+		if (Upgrade.isOpened || Pause.isPaused || Worm.Instance.DeadFlag)
 		{
 			return;
 		}

@@ -495,7 +495,7 @@ public class Upgrade : MonoBehaviour
 		{
 			// Nothing is drawn while the game is paused, so the button cannot open this screen
 			// over the pause menu.
-			if (Pause.flag)
+			if (Pause.isPaused)
 			{
 				return;
 			}

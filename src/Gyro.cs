@@ -14,8 +14,7 @@ public class Gyro : MonoBehaviour
     // Use this for initialization
     void Awake ()
     {
-        // -1 equals SleepTimeout.NeverSleep.
-        Screen.sleepTimeout = -1; //set sleep timer to never
+        Screen.sleepTimeout = SleepTimeout.NeverSleep;
         Input.gyro.enabled = true;
     }
     

@@ -25,9 +25,9 @@ public class enemyTank : MonoBehaviour
 	// Update is called once per frame
 	void Update ()
 	{
-		// Eases CurrentSpeed back toward 12 at Acceleration per second, stopping within
+		// Eases CurrentSpeed back toward MaxSpeed at Acceleration per second, stopping within
 		// SpeedThreshold.
-		float delta = CurrentSpeed - 12;
+		float delta = CurrentSpeed - MaxSpeed;
 		if(Mathf.Abs(delta) > SpeedThreshold)
 		{
 			if(delta > 0)
@@ -71,7 +71,7 @@ public class enemyTank : MonoBehaviour
 				renderer21.enabled=true;
 				renderer22.enabled=true;
 			
-				// The kick throws the tank forward at KickSpeed, then it eases back to 12.
+				// The kick throws the tank forward at KickSpeed, then it eases back to MaxSpeed.
 				CurrentSpeed=KickSpeed;
 				Worm.SlowDown(20);
 				ExperienceManager.Add(hitExp);

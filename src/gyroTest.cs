@@ -11,8 +11,8 @@ public class gyroTest : MonoBehaviour {
 
  void Awake () {
 		Input.gyro.enabled=true;
-		// -1 keeps the screen from sleeping while the gyro is read.
-		Screen.sleepTimeout=-1; // no sleep
+		// Keeps the screen from sleeping while the gyro is read.
+		Screen.sleepTimeout=SleepTimeout.NeverSleep;
     }
 
     void Update () {

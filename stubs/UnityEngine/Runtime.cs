@@ -62,6 +62,11 @@ namespace UnityEngine
         public static int height { get { return Display.main.renderingHeight; } }
     }
 
+    public static class SleepTimeout
+    {
+        public const int NeverSleep = -1;
+    }
+
     /// <summary>The phone's screen: 800 x 480, the size the layouts are written for.</summary>
     public class Display
     {

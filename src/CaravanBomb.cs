@@ -24,8 +24,7 @@ public class CaravanBomb : MonoBehaviour {
 			}else{
 				EtiquetteManager.PlaySound(detonationSound);
 				// Range is measured from the bomb to the origin.
-				float temp=bomb.position.magnitude;
-				if (temp < range && !Skills.SkillHeal) Worm.FireDmg(detonationDmg);
+				if (bomb.position.magnitude < range && !Skills.SkillHeal) Worm.FireDmg(detonationDmg);
 				kaboom.emit=true;
 				// State 1 falls to the default case, so detonation happens once.
 				state=1;

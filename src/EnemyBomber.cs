@@ -33,9 +33,8 @@ public class EnemyBomber : MonoBehaviour {
 	
 	public float b=-7;
 	void FOV(){
-		Vector3 pos=transform.position;
 		// Removed once it falls behind the line z = FovDestroyer.a * |x| + b.
-		if(pos.z<FovDestroyer.a * Mathf.Abs(transform.position.x) + b ){
+		if(transform.position.z<FovDestroyer.a * Mathf.Abs(transform.position.x) + b ){
 			Destroy(gameObject);
 			transform.position=new Vector3(0,0,100);
 		}

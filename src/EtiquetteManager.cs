@@ -145,7 +145,7 @@ public class EtiquetteManager : MonoBehaviour
         expList = new List<Plakietka>();
         // The spawn point is the bottom centre, and a label is 10% of the screen in each axis. For
         // example, 1920x1080 gives (960, 1080, 192, 108).
-        baseRect = new Rect(Display.main.renderingWidth * 0.5f, (float)Display.main.renderingHeight, Display.main.renderingWidth * 0.1f, Display.main.renderingHeight * 0.1f);
+        baseRect = new Rect(Display.main.renderingWidth * 0.5f, Display.main.renderingHeight, Display.main.renderingWidth * 0.1f, Display.main.renderingHeight * 0.1f);
         etiquetteGuiSkin.box.fontSize = (int) (Display.main.renderingHeight * 0.07f);
         
         soundPlayers = new AudioSource[10];

@@ -5,11 +5,9 @@ public class FovDestroyer : MonoBehaviour {
 	public float b=-7.0f;
 	
 	void Update () {
-		Vector3 p=transform.position;
-		
 		// Culls objects behind a V-shaped line. Example: at x=10, z below 0.6*10-7 = -1 destroys
 		// it.
-		if(p.z<a*Mathf.Abs(transform.position.x)+b){
+		if(transform.position.z<a*Mathf.Abs(transform.position.x)+b){
 			Destroy(gameObject);
 		}
 	}

@@ -50,14 +50,12 @@ public class Gyro : MonoBehaviour
         {
             if (Input.gyro.enabled == true)
             {
-                Vector3 tempVect = Input.gyro.gravity;
-                Roll = cutMFRotation(tempVect.x, isPrecisied, precision, innerDeadzone, outerDeadzone);
+                Roll = cutMFRotation(Input.gyro.gravity.x, isPrecisied, precision, innerDeadzone, outerDeadzone);
             }
             else
             {
                 // The normalized accelerometer is used when the gyro is unavailable.
-                Vector3 tempVect2 = Input.acceleration;
-                Roll = cutMFRotation(tempVect2.normalized.x, isPrecisied, precision, innerDeadzone, outerDeadzone);
+                Roll = cutMFRotation(Input.acceleration.normalized.x, isPrecisied, precision, innerDeadzone, outerDeadzone);
             }
         }
         else

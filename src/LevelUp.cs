@@ -22,8 +22,8 @@ public class LevelUp : MonoBehaviour
     {
         Instance = this;
         // Font size is 100 at the 480 px reference height, scaled with screen height.
-        LvlUpGuiSkin.box.fontSize = (int)(((float)Display.main.renderingHeight / 480f) * 100f);
-        TextRect = new Rect(0f, 0f, (float)Display.main.renderingWidth, (float)Display.main.renderingHeight);
+        LvlUpGuiSkin.box.fontSize = (int)((Display.main.renderingHeight / 480f) * 100f);
+        TextRect = new Rect(0f, 0f, Display.main.renderingWidth, Display.main.renderingHeight);
         baseTextColor = LvlUpGuiSkin.box.normal.textColor;
         // The component starts disabled, so OnGUI draws nothing until Up.
         Instance.enabled = false;

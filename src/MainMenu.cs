@@ -73,7 +73,7 @@ public class MainMenu : MenuPosition
         w = 0.3f * DispW;
         h = DispH * 0.125f * 0.9f;
 
-        if ((int)position == (int)MenuButtonPosition.left)
+        if (position == MenuButtonPosition.left)
         {
             x = mar;
         }

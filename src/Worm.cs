@@ -419,7 +419,7 @@ public class Worm : MonoBehaviour
 			// DeadFlag is checked before it.
 			if (currentHp > maxHP) {
 				currentHp = maxHP;
-			} else if (currentHp < minHP && currentHp <= 0f && !(DeadFlag)) { // ESLI zdorov'e ne bol'she 0
+			} else if (currentHp < minHP && currentHp <= 0f && !DeadFlag) { // ESLI zdorov'e ne bol'she 0
 				currentHp = 0;
 				// Only the exp key is saved here, so level, points and skills stay as they were
 				// last saved. Dying costs only the experience gathered toward the current level.
@@ -481,7 +481,7 @@ public class Worm : MonoBehaviour
 			}
 		} else {
 			// The HUD is hidden while the upgrade screen is open.
-			if (!(Upgrade.isOpened)) {
+			if (!Upgrade.isOpened) {
 				GUI.skin = WormGuiSkin;
 				GUI.DrawTextureWithTexCoords (InterfaceRect, InterfaceBackground, InterfaceCutRect);
 				GUI.DrawTextureWithTexCoords (Bar1Rect, InterfaceBackground, Bar1CutRect);
@@ -569,8 +569,7 @@ public class Worm : MonoBehaviour
 				// The net change is enemy.hp minus frontDamage, so a positive result heals and a
 				// negative one hurts. For example, hp 30 and frontDamage 50 give -20. Shell does
 				// not scale this value.
-				float recalculateHp = -enemy.frontDamage + enemy.hp;
-				Instance.RecalculateHp (recalculateHp);
+				Instance.RecalculateHp (-enemy.frontDamage + enemy.hp);
 				ExperienceManager.Add (enemy.exp);
 				// This can push the speed below minSpeed or below zero. RegulateSpeed snaps it
 				// back up to minSpeed on the next Update unless nitro is active.

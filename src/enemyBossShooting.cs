@@ -38,10 +38,10 @@ public class enemyBossShooting : MonoBehaviour
 	
 	private void CreateFireball()
 	{
-		GameObject gameObject = Object.Instantiate(fireballTemplate) as GameObject;
-		gameObject.SetActive(true);
-		gameObject.AddComponent(typeof(BossFireBall));
-		gameObject.transform.position = fireballTemplate.transform.position;
+		GameObject fireball = Object.Instantiate(fireballTemplate) as GameObject;
+		fireball.SetActive(true);
+		fireball.AddComponent(typeof(BossFireBall));
+		fireball.transform.position = fireballTemplate.transform.position;
 		EtiquetteManager.PlaySound(BallSound);
 	}
 	
@@ -102,8 +102,7 @@ public class enemyBossShooting : MonoBehaviour
 		}
 		// Truncating a float in [0, 2.9) gives 0, 1 or 2, with 2 slightly less likely. The default
 		// case is there only as a fallback.
-		int num = (int)RandomNumber.Float(0f, 2.9f);
-		switch (num)
+		switch ((int)RandomNumber.Float(0f, 2.9f))
 		{
 		case 0:
 			shoot0start();

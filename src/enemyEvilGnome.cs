@@ -27,11 +27,9 @@ public class enemyEvilGnome : MonoBehaviour
 		{	
 			Destroy(gameObject);
 		}else{
-			Vector3 p=transform.position;
-		
 			// Same cull as FovDestroyer with b fixed at -7; exp is granted only when soundReady is
 			// false.
-			if(p.z<FovDestroyer.a*Mathf.Abs(transform.position.x)-7){
+			if(transform.position.z<FovDestroyer.a*Mathf.Abs(transform.position.x)-7){
 				Destroy(gameObject);
 				if(!soundReady) { ExperienceManager.Add(exp); }
 			}

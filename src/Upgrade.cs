@@ -285,13 +285,13 @@ public class Upgrade : MonoBehaviour
 			Upgrade.description = true;
 			this.descriptionTitle = "Defence";
 			// Reduction is log10(level) * 0.45. shellLvl 10 gives 45%, and shellLvl 1 gives 0%.
-			this.descriptionText = string.Concat("You have ", (int)((Mathf.Log10(Worm.Instance.shellLvl) * 0.45) * 100), " % less demage from distance attacks\n\nnext level: ", (int)((Mathf.Log10(Worm.Instance.shellLvl + 1) * 0.45) * 100), " % less");
+			this.descriptionText = "You have " + (int)((Mathf.Log10(Worm.Instance.shellLvl) * 0.45) * 100) + " % less demage from distance attacks\n\nnext level: " + (int)((Mathf.Log10(Worm.Instance.shellLvl + 1) * 0.45) * 100) + " % less";
 		}
 		if (GUI.Button(this.rectStat31, "?"))
 		{
 			Upgrade.description = true;
 			this.descriptionTitle = "Life";
-			this.descriptionText = string.Concat(new object[] { "Increase your maximum hp by 20\n\ncurrent hp: ", Worm.Instance.maxHP, "\n\n and get ", ((int)(100f * Worm.Instance.stomach)).ToString(), "% hp for meat you eat" });
+			this.descriptionText = "Increase your maximum hp by 20\n\ncurrent hp: " + Worm.Instance.maxHP + "\n\n and get " + ((int)(100f * Worm.Instance.stomach)).ToString() + "% hp for meat you eat";
 		}
 		if (GUI.Button(this.rectSkill11, "?"))
 		{
@@ -304,7 +304,7 @@ public class Upgrade : MonoBehaviour
 			Upgrade.description = true;
 			this.descriptionTitle = "Adrenaline";
 			// Loading time is 25 - 2.2 * level. For example, level 5 gives 14 sec.
-			this.descriptionText = string.Concat("Slows down time and allows you to turn faster \n with every lvl loading time is faster\n\n loading time: ", (25f - Skills.UndergroundLvl * 2.2f).ToString(), " sec");
+			this.descriptionText = "Slows down time and allows you to turn faster \n with every lvl loading time is faster\n\n loading time: " + (25f - Skills.UndergroundLvl * 2.2f).ToString() + " sec";
 		}
 		if (GUI.Button(this.rectSkill31, "?"))
 		{
@@ -312,14 +312,14 @@ public class Upgrade : MonoBehaviour
 			this.descriptionTitle = "Strike";
 			// Range is 30 + 5 * level and loading is 24 - 1.5 * level. Level 2 gives range 40 and
 			// 21 sec.
-			this.descriptionText = string.Concat(new string[] { "Strike big enemies without any hp loss \n with every lvl you increase range\n by +5 meters \n\n range: ", (30 + 5 * Skills.JumpLvl).ToString(), "\n loading time:", (24f - Skills.JumpLvl * 1.5f).ToString(), string.Empty });
+			this.descriptionText = "Strike big enemies without any hp loss \n with every lvl you increase range\n by +5 meters \n\n range: " + (30 + 5 * Skills.JumpLvl).ToString() + "\n loading time:" + (24f - Skills.JumpLvl * 1.5f).ToString();
 		}
 		if (GUI.Button(this.rectSkill41, "?"))
 		{
 			Upgrade.description = true;
 			this.descriptionTitle = "Underground";
 			// Heal is 50 + 50 * level, so level 3 restores 200 hp.
-			this.descriptionText = string.Concat("Hide underground for 5sec \n and regenerate ", (50 + Skills.HealLvl * 50).ToString(), " hp \n with next lvl +50hp more");
+			this.descriptionText = "Hide underground for 5sec \n and regenerate " + (50 + Skills.HealLvl * 50).ToString() + " hp \n with next lvl +50hp more";
 		}
 		if (GUI.Button(this.rectSkill51, "?"))
 		{
@@ -327,7 +327,7 @@ public class Upgrade : MonoBehaviour
 			this.descriptionTitle = "Immortality";
 			// Duration is 4 + 3 * level and loading is 90 - 5 * level. Level 10 gives 34 sec and
 			// 40 sec.
-			this.descriptionText = string.Concat("+3sec duration for every lvl\nand -5sec to loading time \n\nImmortality time: ", (4 + Skills.GodmodeLvl * 3).ToString(), "sec \n loading time: ", (90 - Skills.GodmodeLvl * 5).ToString(), " sec");
+			this.descriptionText = "+3sec duration for every lvl\nand -5sec to loading time \n\nImmortality time: " + (4 + Skills.GodmodeLvl * 3).ToString() + "sec \n loading time: " + (90 - Skills.GodmodeLvl * 5).ToString() + " sec";
 		}
 		// Each skill row follows the same order of checks: unlock level, then cap, then
 		// affordability. Only the first check that matches is drawn.
@@ -355,7 +355,7 @@ public class Upgrade : MonoBehaviour
 		}
 		else
 		{
-			GUI.Label(this.rectSkill16, string.Concat("required ", Skills.FireBallLvl + 1, "\nskill point"));
+			GUI.Label(this.rectSkill16, "required " + (Skills.FireBallLvl + 1) + "\nskill point");
 		}
 		if (Worm.lvl < 5)
 		{
@@ -379,7 +379,7 @@ public class Upgrade : MonoBehaviour
 		}
 		else
 		{
-			GUI.Label(this.rectSkill26, string.Concat("required ", Skills.UndergroundLvl + 1, "\nskill point"));
+			GUI.Label(this.rectSkill26, "required " + (Skills.UndergroundLvl + 1) + "\nskill point");
 		}
 		if (Worm.lvl < 0)
 		{
@@ -403,7 +403,7 @@ public class Upgrade : MonoBehaviour
 		}
 		else
 		{
-			GUI.Label(this.rectSkill36, string.Concat("required ", Skills.JumpLvl + 1, "\nskill point"));
+			GUI.Label(this.rectSkill36, "required " + (Skills.JumpLvl + 1) + "\nskill point");
 		}
 		if (Worm.lvl < 15)
 		{
@@ -427,7 +427,7 @@ public class Upgrade : MonoBehaviour
 		}
 		else
 		{
-			GUI.Label(this.rectSkill46, string.Concat("required ", Skills.HealLvl + 1, "\nskill point"));
+			GUI.Label(this.rectSkill46, "required " + (Skills.HealLvl + 1) + "\nskill point");
 		}
 		if (Worm.lvl < 20)
 		{
@@ -451,7 +451,7 @@ public class Upgrade : MonoBehaviour
 		}
 		else
 		{
-			GUI.Label(this.rectSkill56, string.Concat("required ", Skills.GodmodeLvl + 1, "\nskill point"));
+			GUI.Label(this.rectSkill56, "required " + (Skills.GodmodeLvl + 1) + "\nskill point");
 		}
 		// Each stat point buys exactly one level of either stat. The "+" buttons vanish at 0, so
 		// the count never goes negative here.
@@ -521,16 +521,16 @@ public class Upgrade : MonoBehaviour
 		{
 			GUI.skin = this.UpgradeGuiSkin2;
 			GUI.DrawTexture(this.BGRect, this.BGtex);
-			GUI.Box(this.rectUpgradeTitle, string.Concat("WORM UPGRADE   Lvl ", Worm.lvl.ToString()));
-			GUI.Box(this.rectStatTitle, string.Concat("stat points : ", Worm.Instance.statPoints));
+			GUI.Box(this.rectUpgradeTitle, "WORM UPGRADE   Lvl " + Worm.lvl.ToString());
+			GUI.Box(this.rectStatTitle, "stat points : " + Worm.Instance.statPoints);
 			GUI.Box(this.rectStat12, "defence");
 			// shell is a damage multiplier, so 0.7 displays as 30% defence.
 			GUI.Box(this.rectStat22, ((int)(100f - Worm.Instance.shell * 100f)).ToString() + "% defence");
 			GUI.Box(this.rectStat32, "life");
-			GUI.Box(this.rectStat42, string.Concat(Worm.Instance.maxHP.ToString(), " hp; eat ", ((int)(100f * Worm.Instance.stomach)).ToString(), "%"));
+			GUI.Box(this.rectStat42, Worm.Instance.maxHP.ToString() + " hp; eat " + ((int)(100f * Worm.Instance.stomach)).ToString() + "%");
 			GUI.Box(this.rectStat13, Worm.Instance.shellLvl.ToString());
 			GUI.Box(this.rectStat33, Worm.Instance.massLvl.ToString());
-			GUI.Box(this.rectSkillTitle, string.Concat("skill points : ", Worm.Instance.skillPoints));
+			GUI.Box(this.rectSkillTitle, "skill points : " + Worm.Instance.skillPoints);
 			GUI.DrawTexture(this.rectSkill13, this.icon1);
 			GUI.Box(this.rectSkill12, "fireball");
 			GUI.DrawTexture(this.rectSkill23, this.icon2);

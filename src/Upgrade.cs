@@ -574,12 +574,7 @@ public class Upgrade : MonoBehaviour
 	/// <summary>
 	/// Text on the corner button. It is static so the static Open and Close can change it.
 	/// </summary>
-	private static string nameText;
-
-	static Upgrade()
-	{
-		Upgrade.nameText = "UPGRADE";
-	}
+	private static string nameText = "UPGRADE";
 
 	/// <summary>
 	/// The blink timer only runs while points are available. It wraps from below 0 back to
